@@ -1,0 +1,14 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using GameStateManagement;
+
+namespace SirBobsAdventure.Screens
+{
+    /// <summary>
+    /// Has no members, so it holds no state and draws nothing.
+    /// </summary>
+    class SaveGameMenuScreen
+    {
+    }
+}
