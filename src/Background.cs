@@ -51,7 +51,7 @@ namespace SirBobsAdventure
 
         /// <summary>
         /// Shimmer state for the four stacked layers of a bridge. Values are on a 0–100 scale that
-        /// Draw keeps in range and casts to the alpha byte, so a layer's alpha is never above 100
+        /// Draw keeps in range and uses as the alpha, so a layer's alpha is never above 100
         /// of 255. The staggered starting values put the layers out of phase, and each instance
         /// keeps its own copy.
         /// </summary>
@@ -186,7 +186,7 @@ namespace SirBobsAdventure
             bridgeY3Alpha += bridgeY3Adjust;
             bridgeY4Alpha += bridgeY4Adjust;
             
-            // The clamp keeps each value within 0–100 so the byte casts below stay in range. With
+            // The clamp keeps each value within 0–100 so the alphas below stay in range. With
             // even starting values and steps of 2, it only takes effect when a layer's first step
             // goes outward from a bound.
             bridgeX1Alpha = MathHelper.Clamp(bridgeX1Alpha, 0, 100);
@@ -252,18 +252,18 @@ namespace SirBobsAdventure
                 // gives (54.4, 160). All four layers share this offset and the hut origin, so they
                 // must be the same size to stay aligned.
                 Vector2 totalAdjustment = new Vector2(bridgeX1Texture.Width * 1.7f, bridgeX1Texture.Height * 5);
-                spriteBatch.Draw(bridgeX1Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeX1Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
-                spriteBatch.Draw(bridgeX2Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeX2Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
-                spriteBatch.Draw(bridgeX3Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeX3Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
-                spriteBatch.Draw(bridgeX4Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeX4Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeX1Texture, Position + totalAdjustment, null, Color.White * (bridgeX1Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeX2Texture, Position + totalAdjustment, null, Color.White * (bridgeX2Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeX3Texture, Position + totalAdjustment, null, Color.White * (bridgeX3Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeX4Texture, Position + totalAdjustment, null, Color.White * (bridgeX4Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
             }
             else if (BackgroundSprite == "BridgeY")
             {
                 Vector2 totalAdjustment = new Vector2(bridgeY1Texture.Width * 1.7f, bridgeY1Texture.Height * 5);
-                spriteBatch.Draw(bridgeY1Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeY1Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
-                spriteBatch.Draw(bridgeY2Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeY2Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
-                spriteBatch.Draw(bridgeY3Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeY3Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
-                spriteBatch.Draw(bridgeY4Texture, Position + totalAdjustment, null, new Color(255, 255, 255, (byte)bridgeY4Alpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeY1Texture, Position + totalAdjustment, null, Color.White * (bridgeY1Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeY2Texture, Position + totalAdjustment, null, Color.White * (bridgeY2Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeY3Texture, Position + totalAdjustment, null, Color.White * (bridgeY3Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(bridgeY4Texture, Position + totalAdjustment, null, Color.White * (bridgeY4Alpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
             }
             else if (BackgroundSprite == "GrassFiller")
             {

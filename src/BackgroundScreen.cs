@@ -141,7 +141,7 @@ namespace SirBobsAdventure
             // Clamps alpha values.
             title1Alpha = MathHelper.Clamp(title1Alpha, 0f, 100f);
             // Clamping lands each value exactly on its bound so the flip check fires next frame,
-            // and it keeps the byte casts from wrapping.
+            // and it keeps the alpha scales in range.
             title2Alpha = MathHelper.Clamp(title2Alpha, 0f, 200f);
             title3Alpha = MathHelper.Clamp(title3Alpha, 0f, 100f);
             title4Alpha = MathHelper.Clamp(title4Alpha, 0f, 200f);
@@ -181,7 +181,7 @@ namespace SirBobsAdventure
 
                 // Draw and fade the splashscreen image.
                 spriteBatch.Draw(splashscreenTexture, fullscreen,
-                                 new Color(255, 255, 255, (byte)splashFade));
+                                 Color.White * (splashFade / 255f));
             }
             else
             {
@@ -191,13 +191,13 @@ namespace SirBobsAdventure
 
                 // Draw the title effects.
                 spriteBatch.Draw(title1Texture, fullscreen,
-                                 new Color(fade, fade, fade, (byte)title1Alpha));
+                                 new Color(fade, fade, fade) * (title1Alpha / 255f));
                 spriteBatch.Draw(title2Texture, fullscreen,
-                                 new Color(fade, fade, fade, (byte)title2Alpha));
+                                 new Color(fade, fade, fade) * (title2Alpha / 255f));
                 spriteBatch.Draw(title3Texture, fullscreen,
-                                 new Color(fade, fade, fade, (byte)title3Alpha));
+                                 new Color(fade, fade, fade) * (title3Alpha / 255f));
                 spriteBatch.Draw(title4Texture, fullscreen,
-                                 new Color(fade, fade, fade, (byte)title4Alpha));
+                                 new Color(fade, fade, fade) * (title4Alpha / 255f));
 
                 // Drawing the title art also sets WasSplashScreenPlayed below, so a later
                 // BackgroundScreen goes straight to the title even with a fresh timer.

@@ -114,7 +114,7 @@ namespace SirBobsAdventure
             byte fade = TransitionAlpha;
             // Drawn opaque, so the transition darkens the image toward black rather than making it
             // see-through. A fade of 128 gives half brightness.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
 
             spriteBatch.Draw(backgroundTexture, fullscreen, new Color(fade, fade, fade));
 

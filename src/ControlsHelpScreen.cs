@@ -123,7 +123,7 @@ namespace SirBobsAdventure
 
 			// Blending is off, so the background is drawn opaque and the fade works by tinting. A
 			// fade of 255 gives full colour, 128 about half brightness and 0 black.
-			spriteBatch.Begin(SpriteBlendMode.None);
+			spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
 			spriteBatch.Draw(this.backgroundTexture, fullscreen,
 				new Color(fade, fade, fade));
 			// Only the background is drawn here, because base.Draw is not called.

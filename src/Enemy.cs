@@ -11,17 +11,6 @@ using Microsoft.Xna.Framework.Audio;
 
 namespace SirBobsAdventure
 {
-    // Facing direction along the X axis.
-    enum FaceDirection
-    {
-        /// <summary>
-        /// The values are used directly as a sign: casting to int gives -1 or +1, which multiplies
-        /// speeds and offsets tile lookups by one column.
-        /// </summary>
-        Left = -1,
-        Right = 1,
-    }
-
     /// <summary>
     /// Shared enemy type. The EnemyType string picks the behaviour: "MonsterA" is a walking
     /// monster; "EasyBoss", "MediumBoss" and "HardBoss" fly between the level's waypoints;
@@ -951,8 +940,8 @@ namespace SirBobsAdventure
                     {
                         if (m_enemyType == "EasyBoss")
                         {
-                            // Health 10 gives alpha 255. The byte cast below wraps for health
-                            // above 10 or below -2.
+                            // Health 10 gives alpha 255. The colour scale below clamps it for
+                            // health above 10 or below -2.
                             m_bossFade = 55 + (20 * level.EasyBossHealth);
                             m_currentbossHealth = level.EasyBossHealth;
                         }
@@ -1073,25 +1062,25 @@ namespace SirBobsAdventure
 
                         // Copies share the boss's current animation frame and flip.
                         flip = direction > 0 ? SpriteEffects.FlipHorizontally : SpriteEffects.None;
-                        sprite.Draw(gameTime, spriteBatch, Position, flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_bossFade));
+                        sprite.Draw(gameTime, spriteBatch, Position, flip, Color.White * (m_bossFade / 255f));
                         // One ghost copy vanishes per health point lost, from 10 down to 3. At
                         // health 2 or less only the boss itself is drawn.
                         if (m_currentbossHealth >= 10)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(200.0f, 0.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra1Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(200.0f, 0.0f), flip, Color.White * (m_extra1Fade / 255f));
                         if (m_currentbossHealth >= 9)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(120.0f, 120.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra2Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(120.0f, 120.0f), flip, Color.White * (m_extra2Fade / 255f));
                         if (m_currentbossHealth >= 8)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(0.0f, 200.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra3Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(0.0f, 200.0f), flip, Color.White * (m_extra3Fade / 255f));
                         if (m_currentbossHealth >= 7)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(-120.0f, 120.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra4Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(-120.0f, 120.0f), flip, Color.White * (m_extra4Fade / 255f));
                         if (m_currentbossHealth >= 6)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(-200.0f, 0.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra5Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(-200.0f, 0.0f), flip, Color.White * (m_extra5Fade / 255f));
                         if (m_currentbossHealth >= 5)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(-120.0f, -120.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra6Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(-120.0f, -120.0f), flip, Color.White * (m_extra6Fade / 255f));
                         if (m_currentbossHealth >= 4)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(0.0f, -200.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra7Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(0.0f, -200.0f), flip, Color.White * (m_extra7Fade / 255f));
                         if (m_currentbossHealth >= 3)
-                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(120.0f, -120.0f), flip, new Color((byte)255, (byte)255, (byte)255, (byte)m_extra8Fade));
+                            sprite.Draw(gameTime, spriteBatch, Position + new Vector2(120.0f, -120.0f), flip, Color.White * (m_extra8Fade / 255f));
                     }
                 }
             }

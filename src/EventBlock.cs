@@ -117,7 +117,7 @@ namespace SirBobsAdventure
                 if (IsAlive)
                     spriteBatch.Draw(destructibleTexture0, Position, null, Color.White, 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
                 else
-                    spriteBatch.Draw(destructibleTexture0, Position, null, new Color(255, 255, 255, 0), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                    spriteBatch.Draw(destructibleTexture0, Position, null, Color.Transparent, 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
             }
         }
 

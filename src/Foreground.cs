@@ -256,12 +256,12 @@ namespace SirBobsAdventure
                 else if (!switchAlpha)
                     stoneAlpha -= 10.0f;
 
-                // Clamping keeps the value within 0..255 so the byte cast below never wraps;
-                // without it 250 + 10 would become 4 and the fade would jump.
+                // Clamping keeps the value within 0..255, the alpha range the draw below
+                // scales the colour by.
                 stoneAlpha = MathHelper.Clamp(stoneAlpha, 0, 255);
                 // Stone B is drawn over stone A with varying alpha, so the tile blends between the
                 // two textures.
-                spriteBatch.Draw(stoneBOverlayTexture, Position + new Vector2(-10, -10), null, new Color(255, 255, 255, (byte)stoneAlpha), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(stoneBOverlayTexture, Position + new Vector2(-10, -10), null, Color.White * (stoneAlpha / 255f), 0.0f, origin, 1.0f, SpriteEffects.None, 0.0f);
             }
             else if (ForegroundSprite == "DirectionalRight")
             {

@@ -17,6 +17,37 @@ namespace SirBobsAdventure
     /// </summary>
     class Gem
     {
+        /// <summary>
+        /// The IsPowerUp ids that OnCollected and Draw compare.
+        /// </summary>
+        public enum GemType
+        {
+            Money = -1,
+            Gem = 0,
+            Invincibility = 1,
+            ClockStop = 2,
+            Speed = 3,
+            SlowMotion = 4,
+            GroundStick = 5,
+            SuperJump = 6,
+            NormalHeart = 7,
+            GiantHeart = 8,
+            Shield = 9,
+            BombAmmo = 10,
+            Key = 11,
+            ExtraLife = 12,
+            Brain = 13,
+            BrainrechargeAmmo = 14,
+            PhaseshiftAmmo = 15,
+            FanAmmo = 16,
+            FlashlightAmmo = 17,
+            HoverboardAmmo = 18,
+            CloudAmmo = 19,
+            UmbrellaAmmo = 20,
+            StopAmmo = 21,
+            LadderAmmo = 22,
+        }
+
         private bool m_brainPulseOn = false;
         private Animation brainidleAnimation;
         private Animation brainpulseAnimation;

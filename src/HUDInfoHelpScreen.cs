@@ -100,12 +100,12 @@ namespace SirBobsAdventure
             Rectangle fullscreen = new Rectangle(0, 0,
                                                  viewport.Width,
                                                  viewport.Height);
-            // With SpriteBlendMode.None the image is drawn opaque. The fade is applied by tinting
+            // With BlendState.Opaque the image is drawn opaque. The fade is applied by tinting
             // the RGB channels, so 0 draws black and 255 draws the full image.
             byte fade = TransitionAlpha;
 
             // Draw:
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
             spriteBatch.Draw(backgroundTexture, fullscreen,
                              new Color(fade, fade, fade));
             spriteBatch.End();

@@ -99,12 +99,12 @@ namespace SirBobsAdventure
             Rectangle fullscreen = new Rectangle(0, 0,
                                                  viewport.Width,
                                                  viewport.Height);
-            // The draw is opaque (SpriteBlendMode.None), so fading works by tinting RGB: 0 gives
+            // The draw is opaque (BlendState.Opaque), so fading works by tinting RGB: 0 gives
             // black and 255 gives the unmodified image.
             byte fade = TransitionAlpha;
 
             // Draw:
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
             spriteBatch.Draw(backgroundTexture, fullscreen,
                              new Color(fade, fade, fade));
             spriteBatch.End();

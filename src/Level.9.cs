@@ -79,7 +79,7 @@ namespace SirBobsAdventure
             this.m_cameraTransform = Matrix.CreateTranslation(-this.m_cameraPosition, -this.m_cameraPositionYAxis, 0.0f);
 
             // Create position and movement (if applicable) of sprite
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, this.m_cameraTransform);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, this.m_cameraTransform);
 
             // With deferred sorting, sprites are painted in call order, so each group covers the
             // ones before it: backgrounds, tiles, middlegrounds, event blocks, doors, gems,
@@ -136,24 +136,24 @@ namespace SirBobsAdventure
                 // Draw falling spikes traps all at once
                 spriteBatch.Draw(this.m_fallingspikeTexture, fallingspikePos, Color.White);
 
-            // Fog is skipped entirely at zero alpha; the byte cast below takes the alpha as
+            // Fog is skipped entirely at zero alpha; the colour scale below takes the alpha as
             // stored, so it must stay within 0 to 255.
             if (this.m_fogAlphaValue > 0)
             {
                 foreach (Vector2 whitefogPos in m_whitefogPositions)
 
                     // Draw white fog traps all at once
-                    spriteBatch.Draw(this.m_whitefogTexture, whitefogPos, new Color(255, 255, 255, (byte)this.m_fogAlphaValue));
+                    spriteBatch.Draw(this.m_whitefogTexture, whitefogPos, Color.White * (this.m_fogAlphaValue / 255f));
 
                 foreach (Vector2 blackfogPos in m_blackfogPositions)
 
                     // Draw black fog traps all at once
-                    spriteBatch.Draw(this.m_blackfogTexture, blackfogPos, new Color(255, 255, 255, (byte)this.m_fogAlphaValue));
+                    spriteBatch.Draw(this.m_blackfogTexture, blackfogPos, Color.White * (this.m_fogAlphaValue / 255f));
 
                 foreach (Vector2 redfogPos in m_redfogPositions)
 
                     // Draw red fog traps all at once
-                    spriteBatch.Draw(this.m_redfogTexture, redfogPos, new Color(255, 255, 255, (byte)this.m_fogAlphaValue));
+                    spriteBatch.Draw(this.m_redfogTexture, redfogPos, Color.White * (this.m_fogAlphaValue / 255f));
             }
             // -------------------------------------
             spriteBatch.End();
@@ -273,7 +273,7 @@ namespace SirBobsAdventure
                                 Vector2 position = new Vector2(x, y) * Tile.Size;
                                 // On the even pattern, cells where x and y share parity fade like
                                 // a checkerboard; the bottom six rows are never faded.
-                                spriteBatch.Draw(texture, position, new Color(255, 255, 255, (byte)MathHelper.Clamp(m_alphaValue, 0, 255)));
+                                spriteBatch.Draw(texture, position, Color.White * (MathHelper.Clamp(m_alphaValue, 0, 255) / 255f));
                             }
                             else
                             {
@@ -293,7 +293,7 @@ namespace SirBobsAdventure
                                 // The odd pattern fades the opposite squares of the checkerboard,
                                 // where x and y differ in parity; it is only used when the even
                                 // pattern is off.
-                                spriteBatch.Draw(texture, position, new Color(255, 255, 255, (byte)MathHelper.Clamp(m_alphaValue, 0, 255)));
+                                spriteBatch.Draw(texture, position, Color.White * (MathHelper.Clamp(m_alphaValue, 0, 255) / 255f));
                             }
                             else
                             {

@@ -100,7 +100,7 @@ namespace SirBobsAdventure
 
 
             // Modify the alpha to fade text out during transitions.
-            color = new Color(color.R, color.G, color.B, screen.TransitionAlpha);
+            color = new Color(color.R, color.G, color.B) * (screen.TransitionAlpha / 255f);
 
             // Draw text, centered on the middle of each line.
             ScreenManager screenManager = screen.ScreenManager;

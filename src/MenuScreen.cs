@@ -538,7 +538,7 @@ namespace SirBobsAdventure
                 // Half the measured size as the origin centres the scaled title on (426, 80).
                 Vector2 titleOrigin = font.MeasureString( menuTitle ) / 2;
                 // The alpha follows TransitionAlpha, so the title fades with the screen.
-                Color titleColor = new Color( 255, 0, 0, TransitionAlpha );
+                Color titleColor = new Color( 255, 0, 0 ) * ( TransitionAlpha / 255f );
                 float titleScale = 1.25f;
 
                 // The offset is TransitionPosition squared. At 0.5 it is 0.25, so the title draws

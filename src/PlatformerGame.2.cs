@@ -53,7 +53,7 @@ namespace SirBobsAdventure
                 XmlReaderSettings settings = new XmlReaderSettings();
                 // With this setting on, a DOCTYPE in the save causes an XmlException during
                 // Deserialize, before any game state below is touched.
-                settings.ProhibitDtd = true;
+                settings.DtdProcessing = DtdProcessing.Prohibit;
                 settings.XmlResolver = null;
                 XmlReader reader = XmlReader.Create(stream, settings);
 
@@ -312,7 +312,7 @@ namespace SirBobsAdventure
             // The shader texture is given the same width, height and format as the render target,
             // with a single mip level, so the target's contents can be copied into it.
             ShaderRenderTarget = CloneRenderTarget(GraphicsDevice, 1);
-            ShaderTexture = new Texture2D(GraphicsDevice, ShaderRenderTarget.Width, ShaderRenderTarget.Height, 1, TextureUsage.None, ShaderRenderTarget.Format);
+            ShaderTexture = new Texture2D(GraphicsDevice, ShaderRenderTarget.Width, ShaderRenderTarget.Height, false, ShaderRenderTarget.Format);
 
             //initialize discovery timers
             m_discoveredBrainrechargeTimer = TimeSpan.Zero;

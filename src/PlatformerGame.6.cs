@@ -128,7 +128,7 @@ namespace SirBobsAdventure
 
                     // This clears the back buffer. When the shader path runs, the render target
                     // gets the same colour again further down.
-                    graphics.GraphicsDevice.Clear(new Color((byte)m_redValue, (byte)m_greenValue, (byte)m_blueValue, 255));
+                    graphics.GraphicsDevice.Clear(new Color((byte)m_redValue, (byte)m_greenValue, (byte)m_blueValue));
 
                     /************************************ if player is viewing Vortex Map *****************************/
                     if (IsMapActive && m_isGameStarted)
@@ -228,7 +228,7 @@ namespace SirBobsAdventure
 
 
                         // The cap of 200 keeps layers partly see-through. It also keeps the value
-                        // inside 0..255 for the byte cast when the layers are drawn.
+                        // inside 0..255 for the alpha scale when the layers are drawn.
                         m_vortexAlpha1 = MathHelper.Clamp(m_vortexAlpha1, 0.0f, 200.0f);
                         m_vortexAlpha2 = MathHelper.Clamp(m_vortexAlpha2, 0.0f, 200.0f);
                         m_vortexAlpha3 = MathHelper.Clamp(m_vortexAlpha3, 0.0f, 200.0f);
@@ -243,14 +243,14 @@ namespace SirBobsAdventure
                     {
 
                         // Changing the current target from default to ShaderRenderTarget
-                        RenderTarget2D prev = (RenderTarget2D)GraphicsDevice.GetRenderTarget(0);
+                        RenderTargetBinding[] prev = GraphicsDevice.GetRenderTargets();
                         // Every draw up to the target restore lands in the off-screen target, not
                         // the back buffer.
-                        GraphicsDevice.SetRenderTarget(0, ShaderRenderTarget);
+                        GraphicsDevice.SetRenderTarget(ShaderRenderTarget);
 
                         // The target keeps no guaranteed contents between uses, so it gets the
                         // stage tint again before anything is drawn into it.
-                        graphics.GraphicsDevice.Clear(new Color((byte)m_redValue, (byte)m_greenValue, (byte)m_blueValue, 255));
+                        graphics.GraphicsDevice.Clear(new Color((byte)m_redValue, (byte)m_greenValue, (byte)m_blueValue));
 
                         //Only playable levels recieve the Hypnotic Background
 
@@ -259,10 +259,10 @@ namespace SirBobsAdventure
                             // Levels 9, 19 and 29 reuse the easy vortex texture. The four layers
                             // are drawn at their current scale and alpha, centred on the viewport.
                             spriteBatch.Begin();
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha1), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha2), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha3), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha4), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                             spriteBatch.End();
                         }
                         else
@@ -270,10 +270,10 @@ namespace SirBobsAdventure
                             {
                                 // Levels 0 to 8 draw the easy vortex texture.
                                 spriteBatch.Begin();
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha1), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha2), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha3), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha4), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                                 spriteBatch.End();
                             }
                             else
@@ -281,10 +281,10 @@ namespace SirBobsAdventure
                                 {
                                     // Levels 10 to 18 draw the medium vortex texture.
                                     spriteBatch.Begin();
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha1), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha2), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha3), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha4), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                                     spriteBatch.End();
                                 }
                                 else
@@ -293,10 +293,10 @@ namespace SirBobsAdventure
                                         // Levels 20 to 28 draw the hard vortex texture. Other
                                         // indices get no vortex, only the tint.
                                         spriteBatch.Begin();
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha1), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha2), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha3), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), new Color(255, 255, 255, (byte)m_vortexAlpha4), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                                         spriteBatch.End();
                                     }
 
@@ -465,27 +465,23 @@ namespace SirBobsAdventure
                         /*end mirror update area************************/
 
                         // Restoring the current target to default
-                        GraphicsDevice.SetRenderTarget(0, prev);
+                        GraphicsDevice.SetRenderTargets(prev);
                         // retrieving the pre-processed scene as a Texture2D
-                        ShaderTexture = ShaderRenderTarget.GetTexture();
+                        ShaderTexture = ShaderRenderTarget;
 
-                        // SpriteBlendMode.None writes the scene texture opaquely, replacing the
-                        // backdrop cleared on the back buffer. SaveStateMode.None leaves device
-                        // state as the batch sets it.
-                        spriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.None);
-                        // The grayscale pass must be active while the batch flushes. With Deferred
-                        // sorting the sprite is only sent to the device at End, so End comes
-                        // before the pass and effect End calls.
-                        grayscaleEffect.Begin();
-                        grayscaleEffect.CurrentTechnique.Passes[0].Begin();
+                        // BlendState.Opaque writes the scene texture opaquely, replacing the
+                        // backdrop cleared on the back buffer. The batch sets device state itself
+                        // and does not restore it.
+                        // The grayscale effect is given to Begin, so it is applied when the batch
+                        // flushes. With Deferred sorting the sprite is only sent to the device at
+                        // End.
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque, null, null, null, grayscaleEffect);
                         // Rotation converts degrees to radians using 3.14 for pi. For example, 12
                         // degrees gives about 0.209 rad. The sprite is centred on the viewport
                         // with the texture's centre as origin, so it tilts and zooms about the
                         // middle of the screen.
                         spriteBatch.Draw(ShaderTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, ShaderTexture.Width, ShaderTexture.Height), Color.White, (float)(mirrorA_Angle * (2 * 3.14 / 360.0)), new Vector2(ShaderTexture.Width / 2, ShaderTexture.Height / 2), tiltZoomAdjust, SpriteEffects.None, 0);
                         spriteBatch.End();
-                        grayscaleEffect.CurrentTechnique.Passes[0].End();
-                        grayscaleEffect.End();
 
                         //Blackout is on
 
@@ -499,33 +495,25 @@ namespace SirBobsAdventure
                                 // During a blackout the scene texture is drawn again, unrotated at
                                 // the origin, through the lighten effect. This pass replaces the
                                 // tilted grayscale result with a flat image.
-                                spriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.None);
-                                lightenEffect.Begin();
-                                lightenEffect.CurrentTechnique.Passes[0].Begin();
+                                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque, null, null, null, lightenEffect);
 
                                 // Opaque blending means this draw covers everything underneath
                                 // within the texture's bounds.
                                 spriteBatch.Draw(ShaderTexture, Vector2.Zero, Color.White);
 
                                 spriteBatch.End();
-                                lightenEffect.CurrentTechnique.Passes[0].End();
-                                lightenEffect.End();
                             }
                             else if (!level.PlayerHasFlashlight)
                             {
                                 // With no flashlight, the same redraw goes through the darken
                                 // effect instead.
-                                spriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.None);
-                                darkenEffect.Begin();
-                                darkenEffect.CurrentTechnique.Passes[0].Begin();
+                                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque, null, null, null, darkenEffect);
 
                                 // The dark pass also uses opaque blending, so the lit scene does
                                 // not show through it.
                                 spriteBatch.Draw(ShaderTexture, Vector2.Zero, Color.White);
 
                                 spriteBatch.End();
-                                darkenEffect.CurrentTechnique.Passes[0].End();
-                                darkenEffect.End();
                             }
                         }
 
@@ -605,8 +593,8 @@ namespace SirBobsAdventure
                     }
 
 
-                    // The clamps keep every alpha within 0..MAX_ALPHA, so the byte casts in the
-                    // draws never wrap and the zero and full checks above stay reachable.
+                    // The clamps keep every alpha within 0..MAX_ALPHA, so the alpha scales in the
+                    // draws stay in range and the zero and full checks above stay reachable.
                     m_loadAlpha_pic01 = MathHelper.Clamp(m_loadAlpha_pic01, 0f, MAX_ALPHA);
                     m_loadAlpha_pic02 = MathHelper.Clamp(m_loadAlpha_pic02, 0f, MAX_ALPHA);
                     m_loadAlpha_pic03 = MathHelper.Clamp(m_loadAlpha_pic03, 0f, MAX_ALPHA);
@@ -637,7 +625,7 @@ namespace SirBobsAdventure
                     }
 
                     // A dot can overshoot MAX_ALPHA by up to 20 in one step. The clamp pulls it
-                    // back before the byte cast.
+                    // back before the draw.
                     m_loadAlpha_dot01 = MathHelper.Clamp(m_loadAlpha_dot01, 0f, MAX_ALPHA);
                     m_loadAlpha_dot02 = MathHelper.Clamp(m_loadAlpha_dot02, 0f, MAX_ALPHA);
                     m_loadAlpha_dot03 = MathHelper.Clamp(m_loadAlpha_dot03, 0f, MAX_ALPHA);
@@ -669,14 +657,14 @@ namespace SirBobsAdventure
                         // top layer full once the screens are loaded.
                         m_loadAlpha_pic01 = MAX_ALPHA;
 
-                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
 
                         spriteBatch.Draw(m_LOAD_default0, fullscreen, Color.White);
-                        spriteBatch.Draw(m_LOAD_default1, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot01));
-                        spriteBatch.Draw(m_LOAD_default2, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot02));
-                        spriteBatch.Draw(m_LOAD_default3, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot03));
-                        spriteBatch.Draw(m_LOAD_default4, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot04));
-                        spriteBatch.Draw(m_LOAD_default5, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot05));
+                        spriteBatch.Draw(m_LOAD_default1, fullscreen, Color.White * (m_loadAlpha_dot01 / 255f));
+                        spriteBatch.Draw(m_LOAD_default2, fullscreen, Color.White * (m_loadAlpha_dot02 / 255f));
+                        spriteBatch.Draw(m_LOAD_default3, fullscreen, Color.White * (m_loadAlpha_dot03 / 255f));
+                        spriteBatch.Draw(m_LOAD_default4, fullscreen, Color.White * (m_loadAlpha_dot04 / 255f));
+                        spriteBatch.Draw(m_LOAD_default5, fullscreen, Color.White * (m_loadAlpha_dot05 / 255f));
 
                         spriteBatch.Draw(m_LOAD_advice01, fullscreen, Color.White);
 
@@ -691,153 +679,153 @@ namespace SirBobsAdventure
                         // pic01 (drawn last, top), so the last picture in each block fades first.
                         if (m_loadpicSelection >= 0.0 && m_loadpicSelection < 0.1)
                         {
-                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                         }
                         else
                             if (m_loadpicSelection >= 0.1 && m_loadpicSelection < 0.2)
                             {
-                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                             }
                             else
                                 if (m_loadpicSelection >= 0.2 && m_loadpicSelection < 0.3)
                                 {
-                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                 }
                                 else
                                     if (m_loadpicSelection >= 0.3 && m_loadpicSelection < 0.4)
                                     {
-                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                     }
                                     else
                                         if (m_loadpicSelection >= 0.4 && m_loadpicSelection < 0.5)
                                         {
-                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                         }
                                         else
                                             if (m_loadpicSelection >= 0.5 && m_loadpicSelection < 0.6)
                                             {
-                                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                             }
                                             else
                                                 if (m_loadpicSelection >= 0.6 && m_loadpicSelection < 0.7)
                                                 {
-                                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                                 }
                                                 else
                                                     if (m_loadpicSelection >= 0.7 && m_loadpicSelection < 0.8)
                                                     {
-                                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                                     }
                                                     else
                                                         if (m_loadpicSelection >= 0.8 && m_loadpicSelection < 0.9)
                                                         {
-                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                                         }
                                                         else
                                                         {
                                                             // This final branch catches every value of 0.9 and
                                                             // above, and any value outside the tested bands.
-                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic10));
-                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic09));
-                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic08));
-                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic07));
-                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic06));
-                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic05));
-                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic04));
-                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic03));
-                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic02));
-                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_pic01));
+                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
                                                         }
 
                         // The loading frame and the dots are drawn over whichever picture stack
                         // was chosen.
                         spriteBatch.Draw(m_LOAD_default0, fullscreen, Color.White);
-                        spriteBatch.Draw(m_LOAD_default1, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot01));
-                        spriteBatch.Draw(m_LOAD_default2, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot02));
-                        spriteBatch.Draw(m_LOAD_default3, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot03));
-                        spriteBatch.Draw(m_LOAD_default4, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot04));
-                        spriteBatch.Draw(m_LOAD_default5, fullscreen, new Color(255, 255, 255, (byte)m_loadAlpha_dot05));
+                        spriteBatch.Draw(m_LOAD_default1, fullscreen, Color.White * (m_loadAlpha_dot01 / 255f));
+                        spriteBatch.Draw(m_LOAD_default2, fullscreen, Color.White * (m_loadAlpha_dot02 / 255f));
+                        spriteBatch.Draw(m_LOAD_default3, fullscreen, Color.White * (m_loadAlpha_dot03 / 255f));
+                        spriteBatch.Draw(m_LOAD_default4, fullscreen, Color.White * (m_loadAlpha_dot04 / 255f));
+                        spriteBatch.Draw(m_LOAD_default5, fullscreen, Color.White * (m_loadAlpha_dot05 / 255f));
 
                         // Tips map to 0.1-wide bands of the random value. NextDouble never returns
                         // 1.0, so the last band's upper bound is never reached.

@@ -70,8 +70,6 @@ namespace SirBobsAdventure
 
         #endregion
 
-        float m_scaleAdjust;
-
         /// <summary>
         /// The black copy is drawn one pixel down and right first, so the coloured copy lands on
         /// top of it and the black shows only as a shadow.
@@ -107,10 +105,10 @@ namespace SirBobsAdventure
                 else this.m_creditsAlpha_01 -= 5f;
 
                 m_creditsSize_01 = hudFont.MeasureString("Fear not...");
-                // The clamp keeps alpha at 0 or above before the byte cast, so a fading caption
-                // never wraps round to a visible value.
+                // The clamp keeps alpha at 0 or above before it scales the colour, so a faded
+                // caption does not sink further below zero.
                 m_creditsAlpha_01 = MathHelper.Clamp(m_creditsAlpha_01, 0, MAX_ALPHA);
-                spriteBatch.DrawString(hudFont, "Fear not...", center - (m_creditsSize_01 * m_scaleAdjust), new Color(255, 255, 255, (byte)m_creditsAlpha_01),
+                spriteBatch.DrawString(hudFont, "Fear not...", center - (m_creditsSize_01 * m_scaleAdjust), Color.White * (m_creditsAlpha_01 / 255f),
                     0, Vector2.Zero, this.creditsScale * m_scaleAdjust, SpriteEffects.None, 0);
             }
 
@@ -123,7 +121,7 @@ namespace SirBobsAdventure
 
                 m_creditsSize_02 = hudFont.MeasureString("...for you are BOB");
                 m_creditsAlpha_02 = MathHelper.Clamp(m_creditsAlpha_02, 0, MAX_ALPHA);
-                spriteBatch.DrawString(hudFont, "...for you are BOB", center - (m_creditsSize_02 * m_scaleAdjust), new Color(255, 255, 255, (byte)m_creditsAlpha_02),
+                spriteBatch.DrawString(hudFont, "...for you are BOB", center - (m_creditsSize_02 * m_scaleAdjust), Color.White * (m_creditsAlpha_02 / 255f),
                     0, Vector2.Zero, this.creditsScale * m_scaleAdjust, SpriteEffects.None, 0);
             }
 

@@ -558,9 +558,9 @@ namespace SirBobsAdventure
             // below.
             graphics = new GraphicsDeviceManager(this);
             Components.Add(new GamerServicesComponent(this));
-                        // Adapters that cannot run pixel shader 2.0 are not accepted when the
-                        // device is created. The bloom and shader effects depend on it.
-                        graphics.MinimumPixelShaderProfile = ShaderProfile.PS_2_0;
+            // The back buffer keeps its contents when Draw switches back from ShaderRenderTarget,
+            // so the stage tint cleared on it still shows around the tilted scene.
+            graphics.PreparingDeviceSettings += (sender, e) => e.GraphicsDeviceInformation.PresentationParameters.RenderTargetUsage = RenderTargetUsage.PreserveContents;
 
             bloom = new BloomComponent(this);
             
@@ -626,10 +626,11 @@ namespace SirBobsAdventure
             return new RenderTarget2D(device,
                                       device.PresentationParameters.BackBufferWidth,
                                       device.PresentationParameters.BackBufferHeight,
-                                           numberLevels,
+                                           numberLevels != 1,
                                       device.DisplayMode.Format,
-                                      device.PresentationParameters.MultiSampleType,
-                                      device.PresentationParameters.MultiSampleQuality);
+                                      DepthFormat.None,
+                                      device.PresentationParameters.MultiSampleCount,
+                                      RenderTargetUsage.PreserveContents);
         }
 
         /// <summary>

@@ -1405,7 +1405,7 @@ namespace SirBobsAdventure
             else if (level.PlayerHasPhaseshift)
             {
                 // Phase shift draws at alpha 100 of 255 and ignores the power-up tint.
-                sprite.Draw(gameTime, spriteBatch, Position, flip, new Color(255, 255, 255, 100));
+                sprite.Draw(gameTime, spriteBatch, Position, flip, Color.White * (100 / 255f));
             }
             else if (IsMagnetUp)
             {

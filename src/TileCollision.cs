@@ -30,5 +30,7 @@ namespace SirBobsAdventure
         Phaseshift = 3,
 
         Destructible = 4,
+
+        TempPlat = 5,
     }
 }

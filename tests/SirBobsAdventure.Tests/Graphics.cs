@@ -1,6 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
+// One Game and one device serve every test, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SirBobsAdventure.Tests
 {
 	/// <summary>
@@ -8,21 +11,30 @@ namespace SirBobsAdventure.Tests
 	/// </summary>
 	static class Graphics
 	{
-		static GraphicsDevice m_device;
+		static Game m_game;
 
-		public static GraphicsDevice Device
+		/// <summary>
+		/// The one Game of the test run, with its device created.
+		/// </summary>
+		public static Game Game
 		{
 			get
 			{
-				if (m_device == null)
+				lock (typeof(Graphics))
 				{
-					Game game = new Game();
-					GraphicsDeviceManager manager = new GraphicsDeviceManager(game);
-					((IGraphicsDeviceManager)manager).CreateDevice();
-					m_device = game.GraphicsDevice;
+					if (m_game == null)
+					{
+						m_game = new Game();
+						((IGraphicsDeviceManager)new GraphicsDeviceManager(m_game)).CreateDevice();
+					}
+					return m_game;
 				}
-				return m_device;
 			}
+		}
+
+		public static GraphicsDevice Device
+		{
+			get { return Game.GraphicsDevice; }
 		}
 
 		public static Texture2D Strip(int width, int height)
