@@ -76,8 +76,9 @@ namespace SirBobsAdventure
             }
 
             // Until a player is chosen, the first pad in order One to Four holding X becomes the
-            // controlling player. The flag then stops the search, so later presses do not change
-            // it. The pad is polled directly, so a held button counts, not only a new press.
+            // controlling player; the keyboard's X key claims player one. The flag then stops the
+            // search, so later presses do not change it. The pad is polled directly, so a held
+            // button counts, not only a new press.
             if (PlatformerGame.HasPlayerPressedStart == false)
             {
                 // This is reset every frame, so the choice stays One while nobody has pressed X.
@@ -85,7 +86,8 @@ namespace SirBobsAdventure
 
                 for (PlayerIndex playerIndex = PlayerIndex.One; playerIndex <= PlayerIndex.Four; playerIndex++)
                 {
-                    if (GamePad.GetState(playerIndex).Buttons.X == ButtonState.Pressed)
+                    if (GamePad.GetState(playerIndex).Buttons.X == ButtonState.Pressed
+                        || playerIndex == PlayerIndex.One && CurrentKeyboardStates[0].IsKeyDown(Keys.X))
                     {
                         newControllingPlayer = (PlayerIndex)playerIndex;
                         globalPlayerIndex = (PlayerIndex)newControllingPlayer;
