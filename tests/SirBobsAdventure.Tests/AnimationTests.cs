@@ -10,13 +10,13 @@ namespace SirBobsAdventure.Tests
 	public class AnimationTests
 	{
 		[Fact]
-		public void FramesAreSquareAndLeftoverWidthIsDropped()
+		public void FramesAreSquareAndLeftoverWidthIsDropped() => Graphics.Run(() =>
 		{
 			Animation animation = new Animation(Graphics.Strip(490, 48), 0.1f, true);
 			Assert.Equal(48, animation.FrameWidth);
 			Assert.Equal(10, animation.FrameCount);
 			Assert.Equal(new Vector2(24, 48), PlayerOf(animation).Origin);
-		}
+		});
 
 		static AnimationPlayer PlayerOf(Animation animation)
 		{
@@ -44,10 +44,10 @@ namespace SirBobsAdventure.Tests
 		}
 
 		[Fact]
-		public void LoopingAnimationWrapsAndOneThatDoesNotLoopHoldsItsLastFrame()
+		public void LoopingAnimationWrapsAndOneThatDoesNotLoopHoldsItsLastFrame() => Graphics.Run(() =>
 		{
 			Assert.Equal(1, FrameAfterThreeDraws(true));
 			Assert.Equal(2, FrameAfterThreeDraws(false));
-		}
+		});
 	}
 }

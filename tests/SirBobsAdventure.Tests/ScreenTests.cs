@@ -30,7 +30,7 @@ namespace SirBobsAdventure.Tests
 		}
 
 		[Fact]
-		public void ScreenTransitionsOnThenOffAndIsRemovedAfterExit()
+		public void ScreenTransitionsOnThenOffAndIsRemovedAfterExit() => Graphics.Run(() =>
 		{
 			ScreenManager manager = Manager();
 			CountingScreen screen = new CountingScreen(false, 0.5);
@@ -49,10 +49,10 @@ namespace SirBobsAdventure.Tests
 			Assert.Single(manager.GetScreens());
 			manager.Update(Frame);
 			Assert.Empty(manager.GetScreens());
-		}
+		});
 
 		[Fact]
-		public void PopupLeavesTheScreenBelowDrawn()
+		public void PopupLeavesTheScreenBelowDrawn() => Graphics.Run(() =>
 		{
 			ScreenManager manager = Manager();
 			CountingScreen below = new CountingScreen(false, 0);
@@ -65,10 +65,10 @@ namespace SirBobsAdventure.Tests
 			Assert.Equal(1, below.Draws);
 			Assert.Equal(1, popup.Draws);
 			Assert.Equal(ScreenState.Active, below.ScreenState);
-		}
+		});
 
 		[Fact]
-		public void ScreenThatIsNotAPopupHidesTheOneBelow()
+		public void ScreenThatIsNotAPopupHidesTheOneBelow() => Graphics.Run(() =>
 		{
 			ScreenManager manager = Manager();
 			CountingScreen below = new CountingScreen(false, 0);
@@ -79,6 +79,6 @@ namespace SirBobsAdventure.Tests
 			manager.Draw(Frame);
 			Assert.Equal(ScreenState.Hidden, below.ScreenState);
 			Assert.Equal(0, below.Draws);
-		}
+		});
 	}
 }
