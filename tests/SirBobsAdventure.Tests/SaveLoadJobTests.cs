@@ -45,9 +45,11 @@ namespace SirBobsAdventure.Tests
 		{
 			PauseMenuScreen pause = new PauseMenuScreen();
 			manager.AddScreen(pause, null);
-			pause.HandleInput(MenuJobTests.Press(Keys.Escape));
-			Assert.Equal(0, MenuScreen.ActiveMenuCount);
-			Quit(manager);
+			pause.SelectedEntry = 4;
+			pause.HandleInput(MenuJobTests.Press(Keys.Enter));
+			Assert.True(pause.IsExiting);
+			Assert.Equal(1, MenuScreen.ActiveMenuCount);
+			Assert.IsType<BackgroundScreen>(manager.GetScreens()[^2]);
 			Assert.IsType<MainMenuScreen>(manager.GetScreens()[^1]);
 		}
 
