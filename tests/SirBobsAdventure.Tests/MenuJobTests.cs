@@ -61,7 +61,7 @@ namespace SirBobsAdventure.Tests
 				help.SelectedEntry = page;
 				help.HandleInput(Press(Keys.Space));
 				MenuScreen screen = Top<MenuScreen>(manager);
-				Assert.Equal(pages[page], Graphics.Get<string>(screen, "menuTitle"));
+				Assert.Equal(pages[page], typeof(MenuScreen).GetField("menuTitle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen));
 				Assert.Equal(count + 2, MenuScreen.ActiveMenuCount);
 				screen.HandleInput(Press(page % 2 == 0 ? Keys.Escape : Keys.Space));
 				Assert.True(screen.IsExiting);
