@@ -83,7 +83,12 @@ namespace SirBobsAdventure.Tests
 			do
 			{
 				Game.RunOneFrame();
-				RunQueuedWork();
+				// The task runner waits for the UI thread once per texture: serve it between frames.
+				for (int i = 0; i < 50 && !until(); i++)
+				{
+					RunQueuedWork();
+					Thread.Sleep(2);
+				}
 			}
 			while (!until() && DateTime.Now < end);
 			Xunit.Assert.True(until(), "the game did not get there in time");
