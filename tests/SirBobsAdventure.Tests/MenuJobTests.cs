@@ -93,7 +93,10 @@ namespace SirBobsAdventure.Tests
 				story.SelectedEntry = 1;
 				story.HandleInput(Press(Keys.Enter));
 				Assert.Equal("You need more thought fragments!", Graphics.Get<string>(Top<DisabledMessageScreen>(manager), "m_message"));
-				Top<DisabledMessageScreen>(manager).HandleInput(Press(Keys.Escape));
+				DisabledMessageScreen message = Top<DisabledMessageScreen>(manager);
+				message.HandleInput(Press(Keys.Escape));
+				Assert.True(message.IsExiting);
+				manager.RemoveScreen(message);
 				story.SelectedEntry = 3;
 				story.HandleInput(Press(Keys.Enter));
 				Assert.Equal("You are missing this thought fragment.", Graphics.Get<string>(Top<DisabledMessageScreen>(manager), "m_message"));

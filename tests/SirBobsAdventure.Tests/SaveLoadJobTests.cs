@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Microsoft.Xna.Framework.Input;
 using SirBobsAdventure;
 using Xunit;
@@ -22,20 +21,17 @@ namespace SirBobsAdventure.Tests
 		}
 
 		/// <summary>
-		/// Selects an entry of the menu on top as a player does and runs the frame that acts on
-		/// it; then builds the map here, as the task runner's LoadMap would (much slower).
+		/// Selects an entry of the menu on top as a player does, then runs frames until the
+		/// task runner has loaded the map.
 		/// </summary>
 		static void SelectAndLoad(ScreenManager manager, int entry)
 		{
-			typeof(PlatformerGame).GetField("m_isLoadMapTaskQueued", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Graphics.Game, true);
 			MenuScreen menu = (MenuScreen)manager.GetScreens().Last();
 			menu.SelectedEntry = entry;
 			menu.HandleInput(MenuJobTests.Press(Keys.Enter));
 			Assert.Equal(0, MenuScreen.ActiveMenuCount);
-			Graphics.Frames(() => MenuScreen.LoadGameActive == 0 && MenuScreen.NewGameActive == 0);
-			Assert.True(PlatformerGame.m_isGameStarted && Graphics.Get<bool>(Graphics.Game, "m_IsLoading"));
-			Graphics.Call(Graphics.Game, "LoadMap");
-			Assert.True(Graphics.Get<bool>(Graphics.Game, "IsMapActive"));
+			Graphics.Frames(() => MenuScreen.LoadGameActive == 0 && MenuScreen.NewGameActive == 0 && !PlatformerGame.IsLoadingNow);
+			Assert.True(PlatformerGame.m_isGameStarted && Graphics.Get<bool>(Graphics.Game, "IsMapActive"));
 		}
 
 		/// <summary>
