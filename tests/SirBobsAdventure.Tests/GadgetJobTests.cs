@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using SirBobsAdventure;
+using SirBobsAdventure.Main.Traps;
+using Xunit;
+
+namespace SirBobsAdventure.Tests
+{
+	/// <summary>
+	/// Gadgets: ammo pickup, selection, setting with Tab and what Level applies for each one.
+	/// </summary>
+	public class GadgetJobTests
+	{
+		internal static readonly GameTime Frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
+
+		static readonly string[] Names = { "Brainrecharge", "Phaseshift", "Fan", "Flashlight", "Hoverboard", "Cloud", "Umbrella", "Stop", "Ladder", "Bomb" };
+
+		/// <summary>
+		/// One frame as Update and Draw run it; with tab, the key is held: what GetInput sets
+		/// for the selected gadget of every trap, and the placement Update then makes.
+		/// </summary>
+		internal static void Step(Level level, SpriteBatch batch, bool tab)
+		{
+			level.Update(Frame);
+			foreach (Trap trap in Graphics.Get<List<Trap>>(level, "m_traps"))
+				if (tab)
+				{
+					typeof(Trap).GetField("m_IsSetting" + Names[trap.SelectTrap - 1], BindingFlags.Instance | BindingFlags.NonPublic).SetValue(trap, true);
+					typeof(Trap).GetMethod("GetTrapLocation", BindingFlags.Instance | BindingFlags.NonPublic)
+						.Invoke(trap, new object[] { level.Player.Position, level.Player.LastDirection, 0f, 0, 0 });
+				}
+			level.Draw(Frame, batch);
+		}
+
+		internal static void SetGadget(Level level, SpriteBatch batch, int gadget)
+		{
+			foreach (Trap trap in Graphics.Get<List<Trap>>(level, "m_traps"))
+				trap.SelectTrap = gadget;
+			Step(level, batch, true);
+			Step(level, batch, true);
+			Step(level, batch, false);
+		}
+
+		[Fact]
+		public void PickedUpFanIsSetAheadOfBobAndLiftsHim() => Graphics.Run(() =>
+		{
+			PlatformerGame.m_isGameStarted = true;
+			SpriteBatch batch = new SpriteBatch(Graphics.Device);
+			Level level = LevelFileTests.Build("level_04.xml", 3, false, 0);
+			Gem ammo = Graphics.Get<List<Gem>>(level, "m_gems").Single(gem => gem.IsPowerUp == (int)Gem.GemType.FanAmmo);
+			level.Player.Position = ammo.Position + new Vector2(-30, 16);
+			Step(level, batch, false);
+			Assert.Equal(3, level.Player.FanAmmo);
+
+			level.Player.LastDirection = 1;
+			Vector2 bob = level.Player.Position;
+			SetGadget(level, batch, 3);
+			Assert.Equal(2, level.Player.FanAmmo);
+			Assert.True(level.IsFanInUse && level.Trap.FanTime > 0);
+			Assert.Equal(bob.X + 100, level.Trap.FanBoundingRectangle.Center.X, 1f);
+
+			level.Player.Position = new Vector2(level.Trap.FanBoundingRectangle.Center.X, level.Trap.FanBoundingRectangle.Bottom);
+			float before = level.Player.Position.Y;
+			for (int i = 0; i < 20; i++)
+				Step(level, batch, false);
+			Assert.True(level.Player.Position.Y < before - 20, "the fan did not lift Bob");
+			level.Dispose();
+		});
+	}
+}
