@@ -70,5 +70,45 @@ namespace SirBobsAdventure.Tests
 			Assert.True(level.Player.Position.Y < before - 20, "the fan did not lift Bob");
 			level.Dispose();
 		});
+
+		/// <summary>
+		/// All ten gadgets in one level, each set in turn: each spends one charge and Level
+		/// applies its effect (sanity, phasing, fan, light, board, cloud, umbrella, a stopped
+		/// enemy, ladder, an exploded enemy), with every other trap type reading the same input.
+		/// </summary>
+		[Fact]
+		public void EveryGadgetInOneLevelSpendsOneChargeAndApplies() => Graphics.Run(() =>
+		{
+			PlatformerGame.m_isGameStarted = true;
+			SpriteBatch batch = new SpriteBatch(Graphics.Device);
+			Level level = LevelFileTests.Build("level_04.xml", 3, false, 0);
+			foreach (string trap in new[] { "Brainrecharge", "Phaseshift", "Flashlight", "Hoverboard", "Cloud", "Umbrella", "Stop", "Ladder", "TimeBomb" })
+				Graphics.Call(level, "LoadTrapTile", 5, 13, trap);
+			foreach (string name in Names)
+				typeof(Player).GetProperty(name + "Ammo").SetValue(level.Player, 5);
+			Enemy enemy = level.Enemies.First();
+			level.SanityLevel = 3;
+			Func<bool>[] applied =
+			{
+				() => level.SanityLevel == 1, () => level.PlayerHasPhaseshift, () => level.IsFanInUse,
+				() => level.PlayerHasFlashlight, () => level.PlayerHasHoverboard, () => level.IsCloudInUse,
+				() => level.PlayerHasUmbrella, () => enemy.IsAsleep, () => level.IsLadderInUse, () => level.IsBombInUse,
+			};
+			for (int gadget = 1; gadget <= 10; gadget++)
+			{
+				if (gadget == 8)
+				{
+					level.Player.Position = enemy.Position - new Vector2(100, 0);
+					level.Player.LastDirection = 1;
+				}
+				SetGadget(level, batch, gadget);
+				Assert.Equal(4, (int)typeof(Player).GetProperty(Names[gadget - 1] + "Ammo").GetValue(level.Player));
+				Assert.True(applied[gadget - 1](), Names[gadget - 1] + " was not applied");
+			}
+			for (int i = 0; i < 300 && enemy.IsAlive; i++)
+				Step(level, batch, false);
+			Assert.False(enemy.IsAlive, "the bomb did not kill the enemy under it");
+			level.Dispose();
+		});
 	}
 }
