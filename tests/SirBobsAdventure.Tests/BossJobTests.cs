@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using SirBobsAdventure;
+using SirBobsAdventure.Main.Traps;
+using Xunit;
+
+namespace SirBobsAdventure.Tests
+{
+	/// <summary>
+	/// Boss levels: the boss flies its waypoints, bombs hurt it, it fires once hurt, and its
+	/// death opens the exit; after gate 30 the credits play, then the map.
+	/// </summary>
+	public class BossJobTests
+	{
+		static void Explode(TimeBomb bomb, Enemy boss)
+		{
+			typeof(Trap).GetField("m_BombPosition", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bomb, boss.Position);
+			bomb.ExplosionTime = 0;
+			bomb.BombTime = bomb.FuseTime + 0.1f;
+		}
+
+		[Fact]
+		public void EasyBossFliesFiresWhenBombedAndItsDeathOpensTheExit() => Graphics.Run(() =>
+		{
+			PlatformerGame.m_isGameStarted = true;
+			SpriteBatch batch = new SpriteBatch(Graphics.Device);
+			Level level = LevelFileTests.Build("level_10.xml", 9, false, 0);
+			Enemy boss = level.Enemies.Single(enemy => enemy.EnemyType == "EasyBoss");
+			TimeBomb bomb = Graphics.Get<List<Trap>>(level, "m_traps").OfType<TimeBomb>().Single();
+			Point exit = Graphics.Get<Point>(level, "m_exit");
+			Vector2 waypoint = new Vector2(level.WayPoint_A.X, level.WayPoint_A.Y);
+			float distance = Vector2.Distance(boss.Position, waypoint);
+			level.Player.Shield();
+			level.Player.Position = new Vector2(exit.X, exit.Y + 20);
+			for (int i = 0; i < 10; i++)
+				GadgetJobTests.Step(level, batch, false);
+			Assert.True(Vector2.Distance(boss.Position, waypoint) < distance, "the boss did not fly to waypoint A");
+			Assert.False(level.ReachedExit || level.Enemies.Any(enemy => enemy.EnemyType == "BossAttack"));
+
+			level.Player.BombAmmo = 2;
+			GadgetJobTests.SetGadget(level, batch, 10);
+			Explode(bomb, boss);
+			GadgetJobTests.Step(level, batch, false);
+			Assert.Equal(9, level.EasyBossHealth);
+			GadgetJobTests.Step(level, batch, false);
+			Assert.Contains(level.Enemies, enemy => enemy.EnemyType == "BossAttack");
+
+			level.EasyBossHealth = 1;
+			for (int i = 0; i < 100; i++)
+				GadgetJobTests.Step(level, batch, false);
+			Explode(bomb, boss);
+			GadgetJobTests.Step(level, batch, false);
+			Assert.True(level.IsBossDead && !boss.IsAlive);
+			level.Player.Position = new Vector2(exit.X, exit.Y + 20);
+			GadgetJobTests.Step(level, batch, false);
+			Assert.True(level.ReachedExit, "the boss's death did not open the exit");
+			level.Dispose();
+		});
+	}
+}
