@@ -357,9 +357,9 @@ namespace SirBobsAdventure
                     if (keyboardcurrentState.IsKeyDown(Keys.Space) && last_keyboardcurrentState.IsKeyUp(Keys.Space) || 
                         gamepadcurrentState.Buttons.A == ButtonState.Pressed && gamePadState_currentState.Buttons.A == ButtonState.Released)
                     {
-                        // Leaving a level costs a life only while at least BOMB lives remain.
-                        // Below that the count is left as is.
-                        if (livesIndex >= BOMB) livesIndex--;
+                        // Leaving a level costs a life only while at least 5 lives remain, as
+                        // the leave prompt shows. Below that the count is left as is.
+                        if (livesIndex >= 5) livesIndex--;
 
                         // If the player leaves a store stage after unlocking its chest, take back
                         // the health bonus that the chest granted, so leaving and re-entering
