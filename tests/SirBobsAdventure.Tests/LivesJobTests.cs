@@ -135,16 +135,15 @@ namespace SirBobsAdventure.Tests
 		public void TheStoreChestFor150MoneyGivesAGiantHeartAndCompletesTheStoreGate() => Graphics.Run(() => Restoring(() =>
 		{
 			Playing("Store_01.xml", 200, 201, 4);
-			Background chest = Graphics.Get<System.Collections.Generic.List<Background>>(Level, "m_backgrounds").Single();
 			int health = Level.Player.MaxHealth;
 			Level.Money = 149;
-			PlayJobTests.Walk(new Point((int)chest.BoundingCircle.Center.X, (int)chest.BoundingCircle.Center.Y));
-			Graphics.Frames(() => true);
+			PlayJobTests.Hold(Keys.Right, () => Level.ChestFailedTimer > TimeSpan.Zero);
 			Assert.False(Level.Chest01Unlocked);
 			Assert.Equal(149, Level.Money);
 
+			Level.Player.Position -= new Vector2(100, 0);
 			Level.Money = 150;
-			Graphics.Frames(() => Level.Chest01Unlocked);
+			PlayJobTests.Hold(Keys.Right, () => Level.Chest01Unlocked);
 			Assert.Equal(0, Level.Money);
 			Assert.Equal(health + 1, Level.Player.MaxHealth);
 

@@ -119,5 +119,28 @@ namespace SirBobsAdventure.Tests
 				MenuScreen.ActiveMenuCount = menus;
 			}
 		});
+
+		/// <summary>
+		/// The map as LoadMap builds it: the lettered path E through the trees (12, 3 in the
+		/// file) is shut until gate 2 is completed; path A (17, 3) still needs gates 1 and 3.
+		/// </summary>
+		[Fact]
+		public void ALetteredPathOpensOnlyWhenAllItsGatesAreCompleted() => Graphics.Run(() =>
+		{
+			try
+			{
+				Started();
+				Graphics.Call(Game, "LoadMap");
+				Assert.Equal(TileCollision.Impassable, Level.GetCollision(11, 2));
+				PlatformerGame.LevelGate02Completed = true;
+				Graphics.Call(Game, "LoadMap");
+				Assert.Equal(TileCollision.Passable, Level.GetCollision(11, 2));
+				Assert.Equal(TileCollision.Impassable, Level.GetCollision(16, 2));
+			}
+			finally
+			{
+				PlatformerGame.LevelGate02Completed = false;
+			}
+		});
 	}
 }
