@@ -26,7 +26,6 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void EasyBossFliesFiresWhenBombedAndItsDeathOpensTheExit() => Graphics.Run(() =>
 		{
-			PlatformerGame.m_isGameStarted = true;
 			SpriteBatch batch = new SpriteBatch(Graphics.Device);
 			Level level = LevelFileTests.Build("level_10.xml", 9, false, 0);
 			Enemy boss = level.Enemies.Single(enemy => enemy.EnemyType == "EasyBoss");

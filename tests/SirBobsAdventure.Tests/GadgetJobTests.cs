@@ -48,7 +48,6 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void PickedUpFanIsSetAheadOfBobAndLiftsHim() => Graphics.Run(() =>
 		{
-			PlatformerGame.m_isGameStarted = true;
 			SpriteBatch batch = new SpriteBatch(Graphics.Device);
 			Level level = LevelFileTests.Build("level_04.xml", 3, false, 0);
 			Gem ammo = Graphics.Get<List<Gem>>(level, "m_gems").Single(gem => gem.IsPowerUp == (int)Gem.GemType.FanAmmo);
@@ -79,7 +78,6 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void EveryGadgetInOneLevelSpendsOneChargeAndApplies() => Graphics.Run(() =>
 		{
-			PlatformerGame.m_isGameStarted = true;
 			SpriteBatch batch = new SpriteBatch(Graphics.Device);
 			Level level = LevelFileTests.Build("level_04.xml", 3, false, 0);
 			foreach (string trap in new[] { "Brainrecharge", "Phaseshift", "Flashlight", "Hoverboard", "Cloud", "Umbrella", "Stop", "Ladder", "TimeBomb" })

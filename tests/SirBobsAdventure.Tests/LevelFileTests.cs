@@ -15,17 +15,23 @@ namespace SirBobsAdventure.Tests
 	public class LevelFileTests
 	{
 		/// <summary>
-		/// Builds a level with no gate completed.
+		/// Builds a level with no gate completed, as in a started game (only then are the tiles read).
 		/// </summary>
 		internal static Level Build(string file, int levelIndex, bool isMap, int previousLevel)
 		{
 			string path = Path.Combine(StorageContainer.TitleLocation, "Content/Levels", file);
-			return new Level(Graphics.Game.Services, path, levelIndex, isMap, 4,
-				false, false, false,
-				false, false, false, false, false, false, false, false, false, false,
-				false, false, false, false, false, false, false, false, false, false,
-				false, false, false, false, false, false, false, false, false, false,
-				false, previousLevel, 0, false, false, false);
+			bool started = PlatformerGame.m_isGameStarted;
+			PlatformerGame.m_isGameStarted = true;
+			try
+			{
+				return new Level(Graphics.Game.Services, path, levelIndex, isMap, 4,
+					false, false, false,
+					false, false, false, false, false, false, false, false, false, false,
+					false, false, false, false, false, false, false, false, false, false,
+					false, false, false, false, false, false, false, false, false, false,
+					false, previousLevel, 0, false, false, false);
+			}
+			finally { PlatformerGame.m_isGameStarted = started; }
 		}
 
 		static bool HasExit(Level level)
@@ -46,7 +52,6 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void EveryLevelHasAStartAnExitAndAKeyOrABoss() => Graphics.Run(() =>
 		{
-			PlatformerGame.m_isGameStarted = true;
 			for (int number = 1; number <= 30; number++)
 			{
 				Level level = Build(string.Format("level_{0:00}.xml", number), number - 1, false, 0);
@@ -69,7 +74,6 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void MapPutsTheReturningPlayerAtTheGateHeLeft() => Graphics.Run(() =>
 		{
-			PlatformerGame.m_isGameStarted = true;
 			Level fresh = Build("NewMap_03.xml", -1, true, 0);
 			Assert.False(HasExit(fresh));
 			foreach (int gate in new[] { 1, 17, 30, 201, 203 })

@@ -17,7 +17,6 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void TimeLeftAtTheExitDrainsIntoTheScore() => Graphics.Run(() =>
 		{
-			PlatformerGame.m_isGameStarted = true;
 			Level level = LevelFileTests.Build("level_01.xml", 0, false, 0);
 			GameTime frame = new GameTime(TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(1 / 60.0));
 			level.TimeRemaining = TimeSpan.FromSeconds(13.5);

@@ -74,7 +74,8 @@ namespace SirBobsAdventure.Tests
 			PlayJobTests.Press(Keys.Space);
 			Assert.Equal(3, Game.livesIndex);
 			Assert.True(Level.Player.IsAlive);
-			Assert.True(Vector2.Distance(start, Level.Player.Position) < 20, "respawned at " + Level.Player.Position);
+			// Space also jumps, so only the column is compared.
+			Assert.True(Math.Abs(start.X - Level.Player.Position.X) < 20, "respawned at " + Level.Player.Position);
 			Assert.True(Level.TimeRemaining > TimeSpan.FromMinutes(14.9));
 
 			Level.TimeRemaining = TimeSpan.Zero;

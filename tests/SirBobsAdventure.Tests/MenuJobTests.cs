@@ -30,6 +30,8 @@ namespace SirBobsAdventure.Tests
 		internal static void AtTitle(Action<ScreenManager> body) => Graphics.Run(() =>
 		{
 			ScreenManager manager = Graphics.Get<ScreenManager>(Graphics.Started, "screenManager");
+			// Play tests zero the count with the title's menus still there: count them again.
+			MenuScreen.ActiveMenuCount = manager.GetScreens().OfType<MenuScreen>().Count(screen => !screen.IsExiting);
 			bool splash = PlatformerGame.WasSplashScreenPlayed, start = PlatformerGame.HasPlayerPressedStart;
 			PlatformerGame.WasSplashScreenPlayed = PlatformerGame.HasPlayerPressedStart = true;
 			try { body(manager); }

@@ -127,6 +127,7 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void ALetteredPathOpensOnlyWhenAllItsGatesAreCompleted() => Graphics.Run(() =>
 		{
+			long menus = MenuScreen.ActiveMenuCount;
 			try
 			{
 				Started();
@@ -140,6 +141,7 @@ namespace SirBobsAdventure.Tests
 			finally
 			{
 				PlatformerGame.LevelGate02Completed = false;
+				MenuScreen.ActiveMenuCount = menus;
 			}
 		});
 	}

@@ -32,7 +32,6 @@ namespace SirBobsAdventure.Tests
 		[Fact]
 		public void PortalsTeleportWithTheirAreaEffectAndCheckpointsOpenTheWayBack() => Graphics.Run(() =>
 		{
-			PlatformerGame.m_isGameStarted = true;
 			SpriteBatch batch = new SpriteBatch(Graphics.Device);
 			Level level = LevelFileTests.Build("level_02.xml", 1, false, 0);
 			NearPortal(level, "B", Enter(level, batch, "A"));
