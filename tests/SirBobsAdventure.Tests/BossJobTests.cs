@@ -12,7 +12,7 @@ namespace SirBobsAdventure.Tests
 {
 	/// <summary>
 	/// Boss levels: the boss flies its waypoints, bombs hurt it, it fires once hurt, and its
-	/// death opens the exit; after gate 30 the credits play, then the map.
+	/// death opens the exit (the credits after gate 30 are in LivesJobTests).
 	/// </summary>
 	public class BossJobTests
 	{

@@ -8,7 +8,7 @@ using Xunit;
 namespace SirBobsAdventure.Tests
 {
 	/// <summary>
-	/// Death, lives, leaving a level, the store chest and the HUD, in the real game with a level
+	/// Death, lives, leaving a level, the store chest, the credits and the HUD, in the real game with a level
 	/// built from the real files in place of the one it runs.
 	/// </summary>
 	public class LivesJobTests
@@ -155,6 +155,33 @@ namespace SirBobsAdventure.Tests
 			PlayJobTests.Loaded();
 			Assert.True(PlatformerGame.StoreGate01Completed);
 			Assert.True(Graphics.Get<bool>(Game, "IsMapActive"));
+		}));
+
+		/// <summary>
+		/// The exit of level 30 completes gate 30 and plays the credits; once the picture has
+		/// scrolled by and the music has faded, the map loads.
+		/// </summary>
+		[Fact]
+		public void TheExitOfLevelThirtyPlaysTheCreditsThenTheMap() => Graphics.Run(() => Restoring(() =>
+		{
+			try
+			{
+				Playing("level_30.xml", 29, 30, 4);
+				Level.Player.CollectedKeys = 1;
+				PlayJobTests.Walk(Graphics.Get<Point>(Level, "m_exit"));
+				Graphics.Frames(() => Level.ReachedExit && Level.TimeRemaining == TimeSpan.Zero);
+				PlayJobTests.Press(Keys.Space);
+				Assert.True(PlatformerGame.LevelGate30Completed && Graphics.Get<bool>(Game, "m_playCredits"));
+				Assert.False(PlatformerGame.IsLoadingNow);
+
+				Set("m_creditsTimer", 18f);
+				Set("m_creditsScroll_01", -10000f);
+				Graphics.Frames(() => PlatformerGame.IsLoadingNow);
+				Assert.False(Graphics.Get<bool>(Game, "m_playCredits"));
+				PlayJobTests.Loaded();
+				Assert.True(Graphics.Get<bool>(Game, "IsMapActive"));
+			}
+			finally { PlatformerGame.LevelGate30Completed = false; }
 		}));
 
 		/// <summary>
