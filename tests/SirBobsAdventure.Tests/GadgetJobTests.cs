@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
 using SirBobsAdventure;
 using SirBobsAdventure.Main.Traps;
 using Xunit;
@@ -44,6 +45,51 @@ namespace SirBobsAdventure.Tests
 			Step(level, batch, true);
 			Step(level, batch, false);
 		}
+
+		/// <summary>
+		/// The key held for exactly one update of the real game (a slow frame would run several),
+		/// then a frame without it.
+		/// </summary>
+		static void Tap(Keys key)
+		{
+			PlayJobTests.Keys().Add(key);
+			try { Graphics.Call(PlayJobTests.Game, "Update", Frame); }
+			finally { PlayJobTests.Keys().Remove(key); }
+			Graphics.Frames(() => true);
+		}
+
+		/// <summary>
+		/// In the real game, Z and C step every trap's selection with wrap-around and the HUD
+		/// selector follows; the first ammo of a gadget starts its discovered notice, and X shows
+		/// its card.
+		/// </summary>
+		[Fact]
+		public void ZAndCSelectWithWrapAndTheFirstAmmoShowsItsNotice() => Graphics.Run(() => LivesJobTests.Restoring(() =>
+		{
+			LivesJobTests.Playing("level_04.xml", 3, 4, 4);
+			Level level = PlayJobTests.Level;
+			PlatformerGame game = PlayJobTests.Game;
+			Assert.Equal(1, level.Trap.SelectTrap);
+			Tap(Keys.Z);
+			Assert.All(Graphics.Get<List<Trap>>(level, "m_traps"), trap => Assert.Equal(10, trap.SelectTrap));
+			Assert.Equal(10, Graphics.Get<int>(game, "m_previousItemSel"));
+			Tap(Keys.C);
+			Tap(Keys.C);
+			Assert.Equal(2, level.Trap.SelectTrap);
+			Assert.Equal(2, Graphics.Get<int>(game, "m_previousItemSel"));
+
+			bool discovered = Graphics.Get<bool>(game, "m_phaseshiftDiscovered");
+			LivesJobTests.Set("m_phaseshiftDiscovered", false);
+			try
+			{
+				level.Player.PhaseshiftAmmo = 1;
+				Graphics.Frames(() => true);
+				Assert.True(Graphics.Get<bool>(game, "m_phaseshiftDiscovered"));
+				Assert.True(Graphics.Get<TimeSpan>(game, "m_discoveredPhaseshiftTimer") > TimeSpan.FromSeconds(4.9));
+				PlayJobTests.Hold(Keys.X, () => Graphics.Get<bool>(game, "m_displayTrapInfo"));
+			}
+			finally { LivesJobTests.Set("m_phaseshiftDiscovered", discovered); }
+		}));
 
 		[Fact]
 		public void PickedUpFanIsSetAheadOfBobAndLiftsHim() => Graphics.Run(() =>

@@ -19,7 +19,7 @@ namespace SirBobsAdventure.Tests
 
 		static Level Level { get { return PlayJobTests.Level; } }
 
-		static void Set(string name, object value)
+		internal static void Set(string name, object value)
 		{
 			typeof(PlatformerGame).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(Game, value);
 		}
@@ -27,7 +27,7 @@ namespace SirBobsAdventure.Tests
 		/// <summary>
 		/// The game playing the stage as LoadNextLevel leaves it: entered from a gate of the map.
 		/// </summary>
-		static void Playing(string file, int levelIndex, int previousLevel, int lives)
+		internal static void Playing(string file, int levelIndex, int previousLevel, int lives)
 		{
 			PlayJobTests.Started();
 			Level old = Level;
@@ -43,7 +43,7 @@ namespace SirBobsAdventure.Tests
 		/// <summary>
 		/// Runs the test body, then puts back the shared state it may change.
 		/// </summary>
-		static void Restoring(Action body)
+		internal static void Restoring(Action body)
 		{
 			long menus = MenuScreen.ActiveMenuCount;
 			try { body(); }

@@ -20,7 +20,7 @@ namespace SirBobsAdventure.Tests
 
 		internal static Level Level { get { return Graphics.Get<Level>(Game, "level"); } }
 
-		static List<Keys> Keys()
+		internal static List<Keys> Keys()
 		{
 			return (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 		}
