@@ -46,9 +46,12 @@ namespace SirBobsAdventure.Tests
 		internal static void Restoring(Action body)
 		{
 			long menus = MenuScreen.ActiveMenuCount;
+			// X in play also passes the title, whose menus would then take the keys of later tests.
+			bool start = PlatformerGame.HasPlayerPressedStart;
 			try { body(); }
 			finally
 			{
+				PlatformerGame.HasPlayerPressedStart = start;
 				PlatformerGame.LevelGate01Completed = false;
 				PlatformerGame.StoreGate01Completed = false;
 				Set("m_ShowHUD", true);
