@@ -38,11 +38,9 @@ namespace SirBobsAdventure {
                 // level time are drained per frame.
                 int seconds = (int)Math.Round(gameTime.ElapsedGameTime.TotalSeconds * 100.0f);
                 // Capping at the rounded-up remaining seconds keeps the final step from draining
-                // far past zero. With 3.2 s left the cap is 4, so the step stays at 2. At an exit each
-                // whole second drained adds POINTS_PER_SECOND to the score (a map gate adds none);
-                // the overshoot past zero adds nothing and is clamped to zero further down.
+                // far past zero. With 3.2 s left the cap is 4, so the step stays at 2. Any
+                // overshoot is then clamped to zero further down.
                 seconds = Math.Min(seconds, (int)Math.Ceiling(TimeRemaining.TotalSeconds));
-                if (ReachedExit) m_score += (int)Math.Min(seconds * 5, TimeRemaining.TotalSeconds) * POINTS_PER_SECOND;
                 m_timeRemaining -= TimeSpan.FromSeconds(seconds * 5.0f);
             }
             else {

@@ -3,7 +3,7 @@
 // BloomComponent.cs
 //
 // Stand-in for the bloom post-process component. Its shaders cannot be built on
-// these machines (see PLATFORM.md, Effects), so it adds nothing to the picture:
+// these machines (see the README, Content), so it adds nothing to the picture:
 // it draws nothing and leaves the back buffer as the game drew it.
 //-----------------------------------------------------------------------------
 #endregion

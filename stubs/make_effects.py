@@ -11,7 +11,7 @@ is not lightened, darkened, grayed or distorted.
 
 The build runs it (SirBobsAdventure.csproj, target WriteEffectStandIns):
     python3 stubs/make_effects.py OUTPUT_DIR      -> OUTPUT_DIR/Lighten.xnb, Darken.xnb, GrayScale.xnb
-The format is described in ../shared/PLATFORM.md ("Effects").
+Why it is needed is told in the README's Content section.
 """
 import os
 import struct

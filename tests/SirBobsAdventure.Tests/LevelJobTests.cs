@@ -11,25 +11,6 @@ namespace SirBobsAdventure.Tests
 	public class LevelJobTests
 	{
 		/// <summary>
-		/// At the exit the remaining time drains into the score, a whole point per second, and
-		/// the last slice adds only the seconds that were left.
-		/// </summary>
-		[Fact]
-		public void TimeLeftAtTheExitDrainsIntoTheScore() => Graphics.Run(() =>
-		{
-			Level level = LevelFileTests.Build("level_01.xml", 0, false, 0);
-			GameTime frame = new GameTime(TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(1 / 60.0));
-			level.TimeRemaining = TimeSpan.FromSeconds(13.5);
-			Graphics.Call(level, "OnExitReached");
-			level.Update(frame);
-			Assert.Equal(10, level.Score);
-			level.Update(frame);
-			Assert.Equal(13, level.Score);
-			Assert.Equal(TimeSpan.Zero, level.TimeRemaining);
-			level.Dispose();
-		});
-
-		/// <summary>
 		/// Sanity rises one step when 45 seconds of play have run out, and the count starts again.
 		/// </summary>
 		[Fact]
