@@ -83,7 +83,8 @@ namespace SirBobsAdventure.Tests
 
 		/// <summary>
 		/// New game, walk right into gate 1, level 1 loads; with a key at the exit and Space the
-		/// gate is completed and Bob is back on the map at that gate, which now shows closed.
+		/// time drains with no points, the gate is completed and Bob is back on the map at that
+		/// gate, which now shows closed.
 		/// </summary>
 		[Fact]
 		public void GateLevelExitSpaceAndBackOnTheMapAtTheClosedGate() => Graphics.Run(() =>
@@ -104,7 +105,9 @@ namespace SirBobsAdventure.Tests
 
 				Level.Player.CollectedKeys = 1;
 				Walk(Graphics.Get<Point>(Level, "m_exit"));
+				int score = Level.Score;
 				Graphics.Frames(() => Level.ReachedExit && Level.TimeRemaining == TimeSpan.Zero);
+				Assert.Equal(score, Level.Score);
 				Press(Microsoft.Xna.Framework.Input.Keys.Space);
 				Loaded();
 				Assert.True(PlatformerGame.LevelGate01Completed);
