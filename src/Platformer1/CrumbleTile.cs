@@ -214,9 +214,9 @@ namespace Platformer1
         {
             this.waittime = 5.0f;
             this.timeleft = 1.0f;
-            // The tile goes back to the spawn point saved by the constructor. velocity is not
-            // cleared here, so the next fall starts at the speed the last fall ended with.
+            // The tile goes back to the spawn point saved by the constructor, at rest.
             this.position = this.resetpition;
+            this.velocity = Vector2.Zero;
             this.isOnGround = false;
 
         }

@@ -1003,9 +1003,6 @@ namespace Platformer1
                     if (fallingbrick.waittime <= 0)
                         fallingbrick.ResetFall(waiting);
                 }
-
-                fallingbrick.Update(gameTime);
-
             }
         }
 
@@ -1032,10 +1029,6 @@ namespace Platformer1
                     }
 
                 }
-                
-
-                bomb.Update(gameTime);
-
             }
         }
 
@@ -1242,6 +1235,8 @@ namespace Platformer1
 
         private void UpdateMovingPlat(GameTime gameTime)
         {
+            // The player rides only if some platform carries him this frame.
+            player.onmovingplat = false;
             for (int i = 0; i < movingplatforms.Count; i++)
             {
                 MovingPlatform plat = movingplatforms[i];
@@ -1276,7 +1271,6 @@ namespace Platformer1
                 }
                 else
                 {
-                    player.onmovingplat = false;
                     plat.PlayerOff();
                 }
 
@@ -1352,7 +1346,7 @@ namespace Platformer1
             float diff = Math.Abs(redarmies[0].Position.X - Player.Position.X);
             if (diff > 0)
                 redarmies[0].ApplyPhysics(gametime);
-            else if (diff > 100)
+            if (diff > 100)
                 redarmies[0].Jump(redarmies[0].Position.Y + (player.Position.Y - redarmies[0].Position.Y) * 0.05f);
             else
                 redarmies[0].Jump(player.Position.Y);
@@ -1367,7 +1361,7 @@ namespace Platformer1
         private void UpdateMissile(GameTime gametime)
         {
             missile[0].Update(gametime);
-            float diff = Math.Abs(redarmies[0].Position.X - Player.Position.X);
+            float diff = Math.Abs(missile[0].Position.X - Player.Position.X);
             if (diff > 0)
                 missile[0].Jump(missile[0].Position.Y + (player.Position.Y - missile[0].Position.Y) * 0.05f);
             else

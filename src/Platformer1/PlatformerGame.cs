@@ -1229,6 +1229,7 @@ namespace Platformer1
                     if (menuselection == 1)
                     {
                         israce = true;
+                        aTimer = p == 0 ? 5 : p == 1 ? 10 : p == 2 ? 15 : 30;
 
                         // The race runs every pad at full power on both motors until aTimer
                         // expires or Back is chosen.
@@ -1597,7 +1598,7 @@ namespace Platformer1
                 fTimer = 0.03f;
                 dpaddown = true;
             }
-            else if (ss.IsButtonUp(Buttons.LeftThumbstickDown) || state.IsKeyDown(Keys.Down))
+            else if (ss.IsButtonUp(Buttons.LeftThumbstickDown) && state.IsKeyUp(Keys.Down))
             {
                 menuDown = true;
 
