@@ -66,10 +66,10 @@ namespace SirBobsAdventure
 			// 0) and the distance squared is 4, less than 25.
 			float distanceSquared = direction.LengthSquared();
 
-			// A distance exactly equal to the radius does not count as touching.
+			// A distance exactly equal to the radius does not count as touching. A centre inside
+			// the rectangle is at distance zero, so it touches.
 			return
-				((distanceSquared > 0) &&
-				(distanceSquared < this.Radius * this.Radius));
+				(distanceSquared < this.Radius * this.Radius);
 		}	// public bool Intersects(Rectangle rectangle)
 		#endregion	// Methods
 	}

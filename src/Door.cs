@@ -270,11 +270,11 @@ namespace SirBobsAdventure
                 // move the ring centre a sixth of the texture width to the right and half a
                 // texture height above the door's anchor. A 120x120 texture gives an offset of
                 // (20, -60).
-                Vector2 easyorigin2 = new Vector2(easylevelgateTexture.Width / 6, (mediumlevelgateTexture.Height / 2) * -1);
+                Vector2 easyorigin2 = new Vector2(easylevelgateTexture.Width / 6, (easylevelgateTexture.Height / 2) * -1);
                 Vector2 mediumorigin = new Vector2(mediumlevelgateTexture.Width / 2, mediumlevelgateTexture.Height / 2);
                 Vector2 mediumorigin2 = new Vector2(mediumlevelgateTexture.Width / 6, (mediumlevelgateTexture.Height / 2) * -1);
                 Vector2 hardorigin = new Vector2(hardlevelgateTexture.Width / 2, hardlevelgateTexture.Height / 2);
-                Vector2 hardorigin2 = new Vector2(hardlevelgateTexture.Width / 6, (mediumlevelgateTexture.Height / 2) * -1);
+                Vector2 hardorigin2 = new Vector2(hardlevelgateTexture.Width / 6, (hardlevelgateTexture.Height / 2) * -1);
 
                 #region Exit Doors
                 // Types 901 to 910 draw nothing. This test must stay ahead of the final else,

@@ -406,24 +406,24 @@ namespace SirBobsAdventure
 
             if (m_enemyType == "EasyBoss" && !IsAlive)
             {
-                // After the death timer passes 2 s, the exploder is rebuilt every frame, 150 px
-                // (PassiveMediumMoveSpeed) above the boss, from the death texture size in a 4 by 4
-                // grid.
-                if (level.BossDeathTimer > TimeSpan.FromSeconds(2))
+                // While the death timer (counting down from 4 s) is above 2 s, the exploder is
+                // rebuilt every frame, 150 px (PassiveMediumMoveSpeed) above the boss, from the
+                // death texture size in a 4 by 4 grid; a boss that dies later gets one at once.
+                if (level.BossDeathTimer > TimeSpan.FromSeconds(2) || exploder == null)
                     exploder = new SpriteExploder(position - new Vector2(0.0f, PassiveMediumMoveSpeed), easybossdeathTexture.Width, easybossdeathTexture.Height, 4, 4);
                 exploder.Update(gameTime);
             }
 
             if (m_enemyType == "MediumBoss" && !IsAlive)
             {
-                if (level.BossDeathTimer > TimeSpan.FromSeconds(2))
+                if (level.BossDeathTimer > TimeSpan.FromSeconds(2) || exploder == null)
                     exploder = new SpriteExploder(position - new Vector2(0.0f, PassiveMediumMoveSpeed), mediumbossdeathTexture.Width, mediumbossdeathTexture.Height, 4, 4);
                 exploder.Update(gameTime);
             }
 
             if (m_enemyType == "HardBoss" && !IsAlive)
             {
-                if (level.BossDeathTimer > TimeSpan.FromSeconds(2))
+                if (level.BossDeathTimer > TimeSpan.FromSeconds(2) || exploder == null)
                     exploder = new SpriteExploder(position - new Vector2(0.0f, PassiveMediumMoveSpeed), hardbossdeathTexture.Width, hardbossdeathTexture.Height, 4, 4);
                 exploder.Update(gameTime);
             }

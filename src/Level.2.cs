@@ -324,7 +324,7 @@ namespace SirBobsAdventure
             int width;
             int levelHeight;
 
-            XmlTextReader reader = new XmlTextReader(path);
+            using XmlTextReader reader = new XmlTextReader(path);
             // With no resolver, external DTDs and entities named in the file are never fetched
             // while it is read.
             reader.XmlResolver = null;

@@ -94,11 +94,11 @@ namespace SirBobsAdventure
 
                 if(SanityMeterReset)
                 {
-                    // Horde enemies are appended at the end of the list, so an index past Count
-                    // minus m_enemyHordeCount is taken as one of them. The comparison is strict,
-                    // so the first horde slot is not matched. RemoveAt(i--) steps the index back
-                    // so the next loop pass does not skip the element that slid into slot i.
-                    if(m_enemyHordeCount > 0 && i > m_enemies.Count - m_enemyHordeCount)
+                    // Horde enemies are appended at the end of the list, so an index from Count
+                    // minus m_enemyHordeCount on is taken as one of them. RemoveAt(i--) steps the
+                    // index back so the next loop pass does not skip the element that slid into
+                    // slot i.
+                    if(m_enemyHordeCount > 0 && i >= m_enemies.Count - m_enemyHordeCount)
                     {
                         m_enemies.RemoveAt(i--);
                         m_enemyHordeCount--;

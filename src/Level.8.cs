@@ -283,7 +283,7 @@ namespace SirBobsAdventure
             }
         }
         /// <summary>
-        /// On level 24, Q and P point at each other, and V also leads into Q.
+        /// On level 24, Q leads to P, and P on to J; V also leads into Q.
         /// </summary>
         private void OnPortalQReached()
         {

@@ -25,7 +25,7 @@ namespace SirBobsAdventure
         private void LoadGame(Microsoft.Xna.Framework.Storage.StorageDevice device)
         {
             // Open a storage container.
-            Microsoft.Xna.Framework.Storage.StorageContainer container = device.OpenContainer("The Brain of Bob");
+            using Microsoft.Xna.Framework.Storage.StorageContainer container = device.OpenContainer("The Brain of Bob");
 
             // Get the path of the save game.
             string filename = Path.Combine(container.Path, "savegame.sav");
@@ -42,7 +42,7 @@ namespace SirBobsAdventure
             else
             {
                 // Open the file.
-                FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read);
+                using FileStream stream = File.Open(filename, FileMode.Open, FileAccess.Read);
 
                 // Read the data from the file.
                 XmlSerializer serializer = new XmlSerializer(typeof(SaveGameData));
@@ -207,13 +207,13 @@ namespace SirBobsAdventure
             data.save_PlayerHealthIncrease = PlayerHealthIncrease;
 
             // Open a storage container.
-            Microsoft.Xna.Framework.Storage.StorageContainer container = device.OpenContainer("The Brain of Bob");
+            using Microsoft.Xna.Framework.Storage.StorageContainer container = device.OpenContainer("The Brain of Bob");
 
             // Get the path of the save game.
             string filename = Path.Combine(container.Path, "savegame.sav");
 
             // Open the file, creating it if necessary.
-            FileStream stream = File.Open(filename, FileMode.Create);
+            using FileStream stream = File.Open(filename, FileMode.Create);
 
             // Convert the object to XML data and put it in the stream.
             XmlSerializer serializer = new XmlSerializer(typeof(SaveGameData));

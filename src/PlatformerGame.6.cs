@@ -459,8 +459,9 @@ namespace SirBobsAdventure
                                     }
 
                         //alternate rotation pattern between stages
+                        float mirrorA_DrawAngle = mirrorA_Angle;
                         if (levelIndex % 2 == 0)
-                            mirrorA_Angle = mirrorA_Angle * -1;
+                            mirrorA_DrawAngle = mirrorA_Angle * -1;
 
                         /*end mirror update area************************/
 
@@ -480,7 +481,7 @@ namespace SirBobsAdventure
                         // degrees gives about 0.209 rad. The sprite is centred on the viewport
                         // with the texture's centre as origin, so it tilts and zooms about the
                         // middle of the screen.
-                        spriteBatch.Draw(ShaderTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, ShaderTexture.Width, ShaderTexture.Height), Color.White, (float)(mirrorA_Angle * (2 * 3.14 / 360.0)), new Vector2(ShaderTexture.Width / 2, ShaderTexture.Height / 2), tiltZoomAdjust, SpriteEffects.None, 0);
+                        spriteBatch.Draw(ShaderTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, ShaderTexture.Width, ShaderTexture.Height), Color.White, (float)(mirrorA_DrawAngle * (2 * 3.14 / 360.0)), new Vector2(ShaderTexture.Width / 2, ShaderTexture.Height / 2), tiltZoomAdjust, SpriteEffects.None, 0);
                         spriteBatch.End();
 
                         //Blackout is on

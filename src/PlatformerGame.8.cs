@@ -69,12 +69,10 @@ namespace SirBobsAdventure
 				freelifeSound.Play();
 			}
 			
-			// Adds the whole ExtraLives count to livesIndex but takes only one off ExtraLives, so
-			// the count is added again on later frames until it reaches zero. With ExtraLives at
-			// 2, the first frame adds 2 and the next frame adds 1, for 3 lives in all.
+			// Moves one extra life a frame into livesIndex until ExtraLives reaches zero.
 			if (level.Player.ExtraLives > 0)
 			{
-				livesIndex = livesIndex + level.Player.ExtraLives;
+				livesIndex = livesIndex + 1;
 				level.Player.ExtraLives = level.Player.ExtraLives - 1;
 			}
 			

@@ -1150,11 +1150,14 @@ namespace SirBobsAdventure
                     // destructible eventblocks
                     if (collision == TileCollision.Destructible)
                     {
-                        // With no event blocks, the tile stays Destructible. Below, it is then
-                        // pushed out only vertically, and only once landed on it.
+                        // The block placed on this tile decides. With none, the tile stays
+                        // Destructible. Below, it is then pushed out only vertically, and only
+                        // once landed on it.
                         for (int i = 0; i < level.m_eventBlocks.Count; i++)
                         {
                             EventBlock eventBlock = level.m_eventBlocks[i];
+                            if (eventBlock.Position != level.GetBounds(x, y).GetBottomCenter())
+                                continue;
                             if (eventBlock.IsAlive)
                                 collision = TileCollision.Impassable;
                             else

@@ -16,9 +16,9 @@ namespace SirBobsAdventure.Tests
 	/// </summary>
 	public class BossJobTests
 	{
-		static void Explode(TimeBomb bomb, Enemy boss)
+		internal static void Explode(TimeBomb bomb, Vector2 position)
 		{
-			typeof(Trap).GetField("m_BombPosition", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bomb, boss.Position);
+			typeof(Trap).GetField("m_BombPosition", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bomb, position);
 			bomb.ExplosionTime = 0;
 			bomb.BombTime = bomb.FuseTime + 0.1f;
 		}
@@ -42,7 +42,7 @@ namespace SirBobsAdventure.Tests
 
 			level.Player.BombAmmo = 2;
 			GadgetJobTests.SetGadget(level, batch, 10);
-			Explode(bomb, boss);
+			Explode(bomb, boss.Position);
 			GadgetJobTests.Step(level, batch, false);
 			Assert.Equal(9, level.EasyBossHealth);
 			GadgetJobTests.Step(level, batch, false);
@@ -51,12 +51,35 @@ namespace SirBobsAdventure.Tests
 			level.EasyBossHealth = 1;
 			for (int i = 0; i < 100; i++)
 				GadgetJobTests.Step(level, batch, false);
-			Explode(bomb, boss);
+			Explode(bomb, boss.Position);
 			GadgetJobTests.Step(level, batch, false);
 			Assert.True(level.IsBossDead && !boss.IsAlive);
 			level.Player.Position = new Vector2(exit.X, exit.Y + 20);
 			GadgetJobTests.Step(level, batch, false);
 			Assert.True(level.ReachedExit, "the boss's death did not open the exit");
+			level.Dispose();
+		});
+
+		/// <summary>
+		/// A level with two bosses: the second dies after the first one's death timer has run
+		/// below 2 s, and still explodes.
+		/// </summary>
+		[Fact]
+		public void SecondBossDyingLateStillExplodes() => Graphics.Run(() =>
+		{
+			SpriteBatch batch = new SpriteBatch(Graphics.Device);
+			Level level = LevelFileTests.Build("level_10.xml", 9, false, 0);
+			Graphics.Call(level, "LoadEnemyTile", 3, 3, "EasyBoss", false, false, false);
+			Enemy first = level.Enemies.First(enemy => enemy.EnemyType == "EasyBoss");
+			Enemy second = level.Enemies.Last(enemy => enemy.EnemyType == "EasyBoss");
+			level.Player.Shield();
+			first.OnBossDeath(null);
+			for (int i = 0; i < 150; i++)
+				GadgetJobTests.Step(level, batch, false);
+			Assert.True(level.BossDeathTimer < TimeSpan.FromSeconds(2));
+			second.OnBossDeath(null);
+			GadgetJobTests.Step(level, batch, false);
+			Assert.NotNull(Graphics.Get<SpriteExploder>(second, "exploder"));
 			level.Dispose();
 		});
 	}

@@ -154,5 +154,34 @@ namespace SirBobsAdventure.Tests
 			Assert.False(enemy.IsAlive, "the bomb did not kill the enemy under it");
 			level.Dispose();
 		});
+
+		/// <summary>
+		/// A bomb breaks the event block it goes off on, and Bob falls through that block while
+		/// another block still stands.
+		/// </summary>
+		[Fact]
+		public void BombBreaksTheBlockItGoesOffOn() => Graphics.Run(() =>
+		{
+			SpriteBatch batch = new SpriteBatch(Graphics.Device);
+			Level level = LevelFileTests.Build("level_04.xml", 3, false, 0);
+			Graphics.Call(level, "LoadTrapTile", 5, 13, "TimeBomb");
+			foreach (int x in new[] { 2, 14 })
+				level.Tiles[x, 9] = (Tile)Graphics.Call(level, "LoadEventBlockTile", x, 9, "Destructible");
+			Rectangle block = level.GetBounds(2, 9);
+			level.Player.Shield();
+			level.Player.Position = new Vector2(block.Center.X, block.Top);
+			for (int i = 0; i < 10; i++)
+				Step(level, batch, false);
+			Assert.Equal(block.Top, level.Player.Position.Y, 1f);
+
+			level.Player.BombAmmo = 1;
+			SetGadget(level, batch, 10);
+			BossJobTests.Explode(Graphics.Get<List<Trap>>(level, "m_traps").OfType<TimeBomb>().Single(), level.m_eventBlocks[0].Position);
+			for (int i = 0; i < 20; i++)
+				Step(level, batch, false);
+			Assert.True(!level.m_eventBlocks[0].IsAlive && level.m_eventBlocks[1].IsAlive);
+			Assert.True(level.Player.Position.Y > block.Bottom, "Bob did not fall through the broken block");
+			level.Dispose();
+		});
 	}
 }

@@ -16,6 +16,7 @@ namespace SirBobsAdventure.Tests
 			Assert.True(circle.Intersects(new Rectangle(0, -2, 8, 4)));
 			Assert.False(circle.Intersects(new Rectangle(0, -2, 5, 4)));	// exactly the radius away
 			Assert.False(circle.Intersects(new Rectangle(-20, -2, 4, 4)));
+			Assert.True(circle.Intersects(new Rectangle(0, -2, 20, 4)));	// the centre inside
 		}
 
 		[Fact]

@@ -49,7 +49,7 @@ namespace SirBobsAdventure.Tests
 				Graphics.Frames(() => ++frames >= 3);
 				Assert.Equal(-0.8f, Graphics.Get<SoundEffectInstance>(game, "level01_musicInstance").Pitch);
 				Assert.True(Graphics.Get<Effect>(game, "grayscaleEffect").Parameters["GrayFactorFX"].GetValueSingle() > 0, "no film filter");
-				Assert.True(Graphics.Get<float>(game, "tiltZoomAdjust") > zoom && Graphics.Get<float>(game, "mirrorA_Angle") != 0, "no tilt");
+				Assert.True(Graphics.Get<float>(game, "tiltZoomAdjust") > zoom && Graphics.Get<float>(game, "mirrorA_Angle") > 0, "no tilt");
 				Assert.Equal(0, lighten.Applied + darken.Applied);
 
 				level.Player.TeleportPlayer(level.Player.Position.X, level.Player.Position.Y, 2);
@@ -69,6 +69,27 @@ namespace SirBobsAdventure.Tests
 				PlatformerGame.m_isGameStarted = started;
 				level.Dispose();
 			}
+		});
+
+		/// <summary>
+		/// Insanity (sanity 5) drops a horde of enemies in; once sanity falls back, all of it goes.
+		/// </summary>
+		[Fact]
+		public void InsanityHordeLeavesWhenSanityFallsBack() => Graphics.Run(() =>
+		{
+			Level level = LevelFileTests.Build("level_01.xml", 0, false, 0);
+			int enemies = level.Enemies.Count;
+			level.Player.Shield();
+			level.SanityLevel = 5;
+			for (int i = 0; i < 20000 && level.Enemies.Count == enemies; i++)
+				level.Update(GadgetJobTests.Frame);
+			Assert.True(level.Enemies.Count > enemies, "no horde came");
+			level.SanityLevel = 1;
+			for (int i = 0; i < 3; i++)
+				level.Update(GadgetJobTests.Frame);
+			Assert.Equal(enemies, level.Enemies.Count);
+			Assert.Equal(0, Graphics.Get<int>(level, "m_enemyHordeCount"));
+			level.Dispose();
 		});
 	}
 }
