@@ -18,7 +18,7 @@ import struct
 import sys
 
 # Effect name -> (parameter name, initial value) for every parameter the code reads
-# (src/PlatformerGame.2.cs); the initial values are the fields' starting values (src/PlatformerGame.cs).
+# (src/PlatformerGame.SaveLoadUpdate.cs); the initial values are the fields' starting values (src/PlatformerGame.cs).
 EFFECTS = {
     "Lighten": [],
     "Darken": [("LightHeightFX", 0.0), ("LightWidthFX", 0.0)],
