@@ -331,7 +331,7 @@ namespace SirBobsAdventure
             GamePadState gamePadState = GamePad.GetState(controllingPlayerIndex);
             // Keep last frame's pad state before it is overwritten on the next line. Swapping
             // these two lines would make the "just pressed" tests always fail.
-            GamePadState gamePadState_currentState = gamepadcurrentState;
+            GamePadState last_gamepadcurrentState = gamepadcurrentState;
             gamepadcurrentState = GamePad.GetState(controllingPlayerIndex);
 
             // Same previous/current swap for the keyboard. It must run before keyboardcurrentState
@@ -346,7 +346,7 @@ namespace SirBobsAdventure
                 //    this is to prevent clicking through multiple dialogs
                 // then open dialog
                 if (!m_LeaveLevel && (keyboardcurrentState.IsKeyDown(Keys.M) && last_keyboardcurrentState.IsKeyUp(Keys.M) ||
-                    gamepadcurrentState.Buttons.Back == ButtonState.Pressed && gamePadState_currentState.Buttons.Back == ButtonState.Released))
+                    gamepadcurrentState.Buttons.Back == ButtonState.Pressed && last_gamepadcurrentState.Buttons.Back == ButtonState.Released))
                 { m_LeaveLevel = true; }
 
                 // then listen for input on whether to leave level
@@ -355,7 +355,7 @@ namespace SirBobsAdventure
                     // Confirm leaving. Space or A is tested as a fresh press, so the press that
                     // opened the prompt cannot also confirm it.
                     if (keyboardcurrentState.IsKeyDown(Keys.Space) && last_keyboardcurrentState.IsKeyUp(Keys.Space) || 
-                        gamepadcurrentState.Buttons.A == ButtonState.Pressed && gamePadState_currentState.Buttons.A == ButtonState.Released)
+                        gamepadcurrentState.Buttons.A == ButtonState.Pressed && last_gamepadcurrentState.Buttons.A == ButtonState.Released)
                     {
                         // Leaving a level costs a life only while at least 5 lives remain, as
                         // the leave prompt shows. Below that the count is left as is.
@@ -387,7 +387,7 @@ namespace SirBobsAdventure
 
                     // cancel
                     else if (keyboardcurrentState.IsKeyDown(Keys.Escape) && last_keyboardcurrentState.IsKeyUp(Keys.Escape) || 
-                        gamepadcurrentState.Buttons.B == ButtonState.Pressed && gamePadState_currentState.Buttons.B == ButtonState.Released)
+                        gamepadcurrentState.Buttons.B == ButtonState.Pressed && last_gamepadcurrentState.Buttons.B == ButtonState.Released)
                         m_LeaveLevel = false;
                 }
             }
@@ -402,7 +402,7 @@ namespace SirBobsAdventure
             if (!IsMapActive)
             {
                 // The HUD toggles once per fresh H or Y press, and only inside a level.
-                if (keyboardcurrentState.IsKeyDown(Keys.H) && last_keyboardcurrentState.IsKeyUp(Keys.H) || gamepadcurrentState.Buttons.Y == ButtonState.Pressed && gamePadState_currentState.Buttons.Y == ButtonState.Released)
+                if (keyboardcurrentState.IsKeyDown(Keys.H) && last_keyboardcurrentState.IsKeyUp(Keys.H) || gamepadcurrentState.Buttons.Y == ButtonState.Pressed && last_gamepadcurrentState.Buttons.Y == ButtonState.Released)
                 {
                     if (m_ShowHUD) m_ShowHUD = false;
                     else m_ShowHUD = true;
