@@ -214,7 +214,7 @@ namespace SirBobsAdventure
 			{	
 				// SelectTrap values 1 to 10 map to the item slots left to right, each 110 units
 				// apart starting at x = 10. Any other value leaves the selector where it was.
-				if(level.Trap.SelectTrap == 1)
+				if(level.Trap.SelectTrap == BRAINRECHARGE)
 				{
 					// While the item is selected and m_displayTrapInfo is set, its pickup notice
 					// is shown again at the same spot the timed notice uses.
@@ -223,124 +223,124 @@ namespace SirBobsAdventure
 					
 					// The select sound plays only when the selection differs from last frame's, so
 					// holding a selection does not replay it each frame.
-					if(m_previousItemSel != 1)
+					if(m_previousItemSel != BRAINRECHARGE)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 1;
+					m_previousItemSel = BRAINRECHARGE;
 					
 					// Selector x offsets match the item icon x offsets below (10, 120, 230 ...
 					// 1000). They must change together.
 					m_trapSelPostion = new Vector2(10f*m_posAdjustX, 645f*m_posAdjustY);
 
 				}
-				else if(level.Trap.SelectTrap == 2)
+				else if(level.Trap.SelectTrap == PHASESHIFT)
 				{
 					if(m_phaseshiftDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredphaseshiftTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 					
-					if(m_previousItemSel != 2)
+					if(m_previousItemSel != PHASESHIFT)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 2;
+					m_previousItemSel = PHASESHIFT;
 					
 					m_trapSelPostion = new Vector2(120f*m_posAdjustX, 645f*m_posAdjustY);
 				}
-				else if(level.Trap.SelectTrap == 3)
+				else if(level.Trap.SelectTrap == FAN)
 				{
 					if(m_fanDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredfanTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 					
-					if(m_previousItemSel != 3)
+					if(m_previousItemSel != FAN)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 3;
+					m_previousItemSel = FAN;
 					
 					m_trapSelPostion = new Vector2(230f*m_posAdjustX, 645f*m_posAdjustY);
 				}
-				else if(level.Trap.SelectTrap == 4)
+				else if(level.Trap.SelectTrap == FLASHLIGHT)
 				{
 					if(m_flashlightDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredflashlightTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 
 					
-					if(m_previousItemSel != 4)
+					if(m_previousItemSel != FLASHLIGHT)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 4;
+					m_previousItemSel = FLASHLIGHT;
 
 					
 					m_trapSelPostion = new Vector2(340f*m_posAdjustX, 645f*m_posAdjustY);
 				}
-				else if(level.Trap.SelectTrap == 5)
+				else if(level.Trap.SelectTrap == HOVERBOARD)
 				{
 					if(m_hoverboardDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredhoverboardTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 
 					
-					if(m_previousItemSel != 5)
+					if(m_previousItemSel != HOVERBOARD)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 5;
+					m_previousItemSel = HOVERBOARD;
 
 					m_trapSelPostion = new Vector2(450f*m_posAdjustX, 645f*m_posAdjustY);
 				}
 				
-				else if(level.Trap.SelectTrap == 6)
+				else if(level.Trap.SelectTrap == CLOUD)
 				{
 					if(m_cloudDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredcloudTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 
 					
-					if(m_previousItemSel != 6)
+					if(m_previousItemSel != CLOUD)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 6;
+					m_previousItemSel = CLOUD;
 
 					m_trapSelPostion = new Vector2(560f*m_posAdjustX, 645f*m_posAdjustY);
 				}
 				
-				else if(level.Trap.SelectTrap == 7)
+				else if(level.Trap.SelectTrap == UMBRELLA)
 				{
 					if(m_umbrellaDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredumbrellaTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 
 					
-					if(m_previousItemSel != 7)
+					if(m_previousItemSel != UMBRELLA)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 7;
+					m_previousItemSel = UMBRELLA;
 					
 					m_trapSelPostion = new Vector2(670f*m_posAdjustX, 645f*m_posAdjustY);
 				}
 				
-				else if(level.Trap.SelectTrap == 8)
+				else if(level.Trap.SelectTrap == STOP)
 				{
 					if(m_stopDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredstopTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 
 					
-					if(m_previousItemSel != 8)
+					if(m_previousItemSel != STOP)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 8;
+					m_previousItemSel = STOP;
 					
 					m_trapSelPostion = new Vector2(780f*m_posAdjustX, 645f*m_posAdjustY);
 				}
 				
-				else if(level.Trap.SelectTrap == 9)
+				else if(level.Trap.SelectTrap == LADDER)
 				{
 					if(m_ladderDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredladderTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 
 					
-					if(m_previousItemSel != 9)
+					if(m_previousItemSel != LADDER)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 9;
+					m_previousItemSel = LADDER;
 					
 					m_trapSelPostion = new Vector2(890f*m_posAdjustX, 645f*m_posAdjustY);
 				}
 				
-				else if(level.Trap.SelectTrap == 10)
+				else if(level.Trap.SelectTrap == BOMB)
 				{
 					if(m_bombDiscovered && m_displayTrapInfo)
 					spriteBatch.Draw(m_discoveredbombTexture, hudLocation + new Vector2(300f*m_posAdjustX, 150f*m_posAdjustY), null, Color.White, 0.0f, Vector2.Zero, m_scaleAdjust, SpriteEffects.None, 0.0f);	
 
 					
-					if(m_previousItemSel != 10)
+					if(m_previousItemSel != BOMB)
 					m_trapSelectSound.Play();
-					m_previousItemSel = 10;
+					m_previousItemSel = BOMB;
 					
 					m_trapSelPostion = new Vector2(1000f*m_posAdjustX, 645f*m_posAdjustY);
 				}

@@ -507,7 +507,7 @@ namespace SirBobsAdventure
                 // branch and return to the map.
                 IsMapActive = false;
                 // The item selection is reset to 1 on every entry into a level or store.
-                m_previousItemSel = 1;
+                m_previousItemSel = BRAINRECHARGE;
             }
 
             // The old level is disposed before its replacement is built, as in LoadMap.

@@ -43,7 +43,7 @@ namespace SirBobsAdventure
         /// <summary>
         /// The default matches the first trap id, BRAINRECHARGE.
         /// </summary>
-        int m_previousItemSel = 1;
+        int m_previousItemSel = BRAINRECHARGE;
 
         /// <summary>
         /// One timer per trap, used alongside the matching discovered flag below.
