@@ -259,10 +259,10 @@ namespace SirBobsAdventure
                             // Levels 9, 19 and 29 reuse the easy vortex texture. The four layers
                             // are drawn at their current scale and alpha, centred on the viewport.
                             spriteBatch.Begin();
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha1 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha2 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha3 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                            spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha4 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                             spriteBatch.End();
                         }
                         else
@@ -270,10 +270,10 @@ namespace SirBobsAdventure
                             {
                                 // Levels 0 to 8 draw the easy vortex texture.
                                 spriteBatch.Begin();
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha1 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha2 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha3 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                                spriteBatch.Draw(m_vortexEasyBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexEasyBGTexture.Width, m_vortexEasyBGTexture.Height), Color.White * (m_vortexAlpha4 / MAX_ALPHA), 0.0f, new Vector2(m_vortexEasyBGTexture.Width / 2, m_vortexEasyBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                                 spriteBatch.End();
                             }
                             else
@@ -281,10 +281,10 @@ namespace SirBobsAdventure
                                 {
                                     // Levels 10 to 18 draw the medium vortex texture.
                                     spriteBatch.Begin();
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha1 / MAX_ALPHA), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha2 / MAX_ALPHA), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha3 / MAX_ALPHA), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                                    spriteBatch.Draw(m_vortexMediumBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexMediumBGTexture.Width, m_vortexMediumBGTexture.Height), Color.White * (m_vortexAlpha4 / MAX_ALPHA), 0.0f, new Vector2(m_vortexMediumBGTexture.Width / 2, m_vortexMediumBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                                     spriteBatch.End();
                                 }
                                 else
@@ -293,10 +293,10 @@ namespace SirBobsAdventure
                                         // Levels 20 to 28 draw the hard vortex texture. Other
                                         // indices get no vortex, only the tint.
                                         spriteBatch.Begin();
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha1 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha2 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha3 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
-                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha4 / 255f), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha1 / MAX_ALPHA), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink1, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha2 / MAX_ALPHA), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink2, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha3 / MAX_ALPHA), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink3, SpriteEffects.None, 0);
+                                        spriteBatch.Draw(m_vortexHardBGTexture, new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 2), new Rectangle(0, 0, m_vortexHardBGTexture.Width, m_vortexHardBGTexture.Height), Color.White * (m_vortexAlpha4 / MAX_ALPHA), 0.0f, new Vector2(m_vortexHardBGTexture.Width / 2, m_vortexHardBGTexture.Height / 2), m_vortexShrink4, SpriteEffects.None, 0);
                                         spriteBatch.End();
                                     }
 
@@ -658,14 +658,14 @@ namespace SirBobsAdventure
                         // top layer full once the screens are loaded.
                         m_loadAlpha_pic01 = MAX_ALPHA;
 
-                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
 
                         spriteBatch.Draw(m_LOAD_default0, fullscreen, Color.White);
-                        spriteBatch.Draw(m_LOAD_default1, fullscreen, Color.White * (m_loadAlpha_dot01 / 255f));
-                        spriteBatch.Draw(m_LOAD_default2, fullscreen, Color.White * (m_loadAlpha_dot02 / 255f));
-                        spriteBatch.Draw(m_LOAD_default3, fullscreen, Color.White * (m_loadAlpha_dot03 / 255f));
-                        spriteBatch.Draw(m_LOAD_default4, fullscreen, Color.White * (m_loadAlpha_dot04 / 255f));
-                        spriteBatch.Draw(m_LOAD_default5, fullscreen, Color.White * (m_loadAlpha_dot05 / 255f));
+                        spriteBatch.Draw(m_LOAD_default1, fullscreen, Color.White * (m_loadAlpha_dot01 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default2, fullscreen, Color.White * (m_loadAlpha_dot02 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default3, fullscreen, Color.White * (m_loadAlpha_dot03 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default4, fullscreen, Color.White * (m_loadAlpha_dot04 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default5, fullscreen, Color.White * (m_loadAlpha_dot05 / MAX_ALPHA));
 
                         spriteBatch.Draw(m_LOAD_advice01, fullscreen, Color.White);
 
@@ -680,153 +680,153 @@ namespace SirBobsAdventure
                         // pic01 (drawn last, top), so the last picture in each block fades first.
                         if (m_loadpicSelection >= 0.0 && m_loadpicSelection < 0.1)
                         {
-                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                         }
                         else
                             if (m_loadpicSelection >= 0.1 && m_loadpicSelection < 0.2)
                             {
-                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                             }
                             else
                                 if (m_loadpicSelection >= 0.2 && m_loadpicSelection < 0.3)
                                 {
-                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                 }
                                 else
                                     if (m_loadpicSelection >= 0.3 && m_loadpicSelection < 0.4)
                                     {
-                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                     }
                                     else
                                         if (m_loadpicSelection >= 0.4 && m_loadpicSelection < 0.5)
                                         {
-                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                         }
                                         else
                                             if (m_loadpicSelection >= 0.5 && m_loadpicSelection < 0.6)
                                             {
-                                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                                spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                                spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                             }
                                             else
                                                 if (m_loadpicSelection >= 0.6 && m_loadpicSelection < 0.7)
                                                 {
-                                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                                    spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                                    spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                                 }
                                                 else
                                                     if (m_loadpicSelection >= 0.7 && m_loadpicSelection < 0.8)
                                                     {
-                                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                                        spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                                        spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                                     }
                                                     else
                                                         if (m_loadpicSelection >= 0.8 && m_loadpicSelection < 0.9)
                                                         {
-                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                                         }
                                                         else
                                                         {
                                                             // This final branch catches every value of 0.9 and
                                                             // above, and any value outside the tested bands.
-                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic10 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic09 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic08 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic07 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic05 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic04 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic03 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / 255f));
-                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic01 / 255f));
+                                                            spriteBatch.Draw(m_LOAD_pic03, fullscreen, Color.White * (m_loadAlpha_pic10 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic05, fullscreen, Color.White * (m_loadAlpha_pic09 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic09, fullscreen, Color.White * (m_loadAlpha_pic08 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic02, fullscreen, Color.White * (m_loadAlpha_pic07 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic08, fullscreen, Color.White * (m_loadAlpha_pic06 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic01, fullscreen, Color.White * (m_loadAlpha_pic05 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic04, fullscreen, Color.White * (m_loadAlpha_pic04 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic07, fullscreen, Color.White * (m_loadAlpha_pic03 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic10, fullscreen, Color.White * (m_loadAlpha_pic02 / MAX_ALPHA));
+                                                            spriteBatch.Draw(m_LOAD_pic06, fullscreen, Color.White * (m_loadAlpha_pic01 / MAX_ALPHA));
                                                         }
 
                         // The loading frame and the dots are drawn over whichever picture stack
                         // was chosen.
                         spriteBatch.Draw(m_LOAD_default0, fullscreen, Color.White);
-                        spriteBatch.Draw(m_LOAD_default1, fullscreen, Color.White * (m_loadAlpha_dot01 / 255f));
-                        spriteBatch.Draw(m_LOAD_default2, fullscreen, Color.White * (m_loadAlpha_dot02 / 255f));
-                        spriteBatch.Draw(m_LOAD_default3, fullscreen, Color.White * (m_loadAlpha_dot03 / 255f));
-                        spriteBatch.Draw(m_LOAD_default4, fullscreen, Color.White * (m_loadAlpha_dot04 / 255f));
-                        spriteBatch.Draw(m_LOAD_default5, fullscreen, Color.White * (m_loadAlpha_dot05 / 255f));
+                        spriteBatch.Draw(m_LOAD_default1, fullscreen, Color.White * (m_loadAlpha_dot01 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default2, fullscreen, Color.White * (m_loadAlpha_dot02 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default3, fullscreen, Color.White * (m_loadAlpha_dot03 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default4, fullscreen, Color.White * (m_loadAlpha_dot04 / MAX_ALPHA));
+                        spriteBatch.Draw(m_LOAD_default5, fullscreen, Color.White * (m_loadAlpha_dot05 / MAX_ALPHA));
 
                         // Tips map to 0.1-wide bands of the random value. NextDouble never returns
                         // 1.0, so the last band's upper bound is never reached.

@@ -108,7 +108,7 @@ namespace SirBobsAdventure
                 // The clamp keeps alpha at 0 or above before it scales the colour, so a faded
                 // caption does not sink further below zero.
                 m_creditsAlpha_01 = MathHelper.Clamp(m_creditsAlpha_01, 0, MAX_ALPHA);
-                spriteBatch.DrawString(hudFont, "Fear not...", center - (m_creditsSize_01 * m_scaleAdjust), Color.White * (m_creditsAlpha_01 / 255f),
+                spriteBatch.DrawString(hudFont, "Fear not...", center - (m_creditsSize_01 * m_scaleAdjust), Color.White * (m_creditsAlpha_01 / MAX_ALPHA),
                     0, Vector2.Zero, this.creditsScale * m_scaleAdjust, SpriteEffects.None, 0);
             }
 
@@ -121,7 +121,7 @@ namespace SirBobsAdventure
 
                 m_creditsSize_02 = hudFont.MeasureString("...for you are BOB");
                 m_creditsAlpha_02 = MathHelper.Clamp(m_creditsAlpha_02, 0, MAX_ALPHA);
-                spriteBatch.DrawString(hudFont, "...for you are BOB", center - (m_creditsSize_02 * m_scaleAdjust), Color.White * (m_creditsAlpha_02 / 255f),
+                spriteBatch.DrawString(hudFont, "...for you are BOB", center - (m_creditsSize_02 * m_scaleAdjust), Color.White * (m_creditsAlpha_02 / MAX_ALPHA),
                     0, Vector2.Zero, this.creditsScale * m_scaleAdjust, SpriteEffects.None, 0);
             }
 

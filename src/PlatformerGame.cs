@@ -268,16 +268,16 @@ namespace SirBobsAdventure
                 /// <summary>
                 /// Load pictures start fully opaque at 255.
                 /// </summary>
-                float m_loadAlpha_pic01 = 255;
-                float m_loadAlpha_pic02 = 255;
-                float m_loadAlpha_pic03 = 255;
-                float m_loadAlpha_pic04 = 255;
-                float m_loadAlpha_pic05 = 255;
-                float m_loadAlpha_pic06 = 255;
-                float m_loadAlpha_pic07 = 255;
-                float m_loadAlpha_pic08 = 255;
-                float m_loadAlpha_pic09 = 255;
-                float m_loadAlpha_pic10 = 255;
+                float m_loadAlpha_pic01 = MAX_ALPHA;
+                float m_loadAlpha_pic02 = MAX_ALPHA;
+                float m_loadAlpha_pic03 = MAX_ALPHA;
+                float m_loadAlpha_pic04 = MAX_ALPHA;
+                float m_loadAlpha_pic05 = MAX_ALPHA;
+                float m_loadAlpha_pic06 = MAX_ALPHA;
+                float m_loadAlpha_pic07 = MAX_ALPHA;
+                float m_loadAlpha_pic08 = MAX_ALPHA;
+                float m_loadAlpha_pic09 = MAX_ALPHA;
+                float m_loadAlpha_pic10 = MAX_ALPHA;
 
                 // Load picture default pic
                 Texture2D m_LOAD_default0;
@@ -302,11 +302,11 @@ namespace SirBobsAdventure
                 /// <summary>
                 /// The loading dots also start fully opaque.
                 /// </summary>
-                float m_loadAlpha_dot01 = 255;
-                float m_loadAlpha_dot02 = 255;
-                float m_loadAlpha_dot03 = 255;
-                float m_loadAlpha_dot04 = 255;
-                float m_loadAlpha_dot05 = 255;
+                float m_loadAlpha_dot01 = MAX_ALPHA;
+                float m_loadAlpha_dot02 = MAX_ALPHA;
+                float m_loadAlpha_dot03 = MAX_ALPHA;
+                float m_loadAlpha_dot04 = MAX_ALPHA;
+                float m_loadAlpha_dot05 = MAX_ALPHA;
 
                 /// <summary>
                 /// This uses the same seed as the load picture generator, so both produce identical
