@@ -258,9 +258,9 @@ namespace SirBobsAdventure
                 LoadTiles(path);
 
                 // Every layer loads the same texture. The third argument is the only difference
-                // between them: 0.1 and 0.2 for the upper two, RAIN_SPAWN_PROB for the first.
+                // between them: 0.1 and 0.2 for the upper two, 0.05 for the first.
                 m_layers = new Layer[3];
-                m_layers[0] = new Layer(Content, "Backgrounds/DefaultLayer", RAIN_SPAWN_PROB);
+                m_layers[0] = new Layer(Content, "Backgrounds/DefaultLayer", 0.05f);
                 m_layers[1] = new Layer(Content, "Backgrounds/DefaultLayer", 0.1f);
                 m_layers[2] = new Layer(Content, "Backgrounds/DefaultLayer", 0.2f);
 
