@@ -511,27 +511,27 @@ namespace SirBobsAdventure
         /// <summary>
         /// Loads a power-up tile as a gem and, for trap power-ups, the matching trap.
         /// </summary>
-        private Tile LoadGemTile(int x, int y, int isPowerUp)
+        private Tile LoadGemTile(int x, int y, int gemType)
         {
             // Gems use the pixel center of the tile, not the bottom center. A trap created for the
             // same cell below is therefore anchored 24 pixels lower than its gem, which is half of
             // the 48 pixel tile height.
-            Point bounds = GetBounds(x, y).Center;
-            m_gems.Add(new Gem(this, new Vector2(bounds.X, bounds.Y), true, isPowerUp));
+            Point center = GetBounds(x, y).Center;
+            m_gems.Add(new Gem(this, new Vector2(center.X, center.Y), true, gemType));
 
-            if(isPowerUp == RAIN_FALL_SPEED) LoadTrapTile(x, y, "TimeBomb");
+            if(gemType == (int)Gem.GemType.BombAmmo) LoadTrapTile(x, y, "TimeBomb");
             // Power-up values 14 to 22 each also create a trap at the same cell. The Tile returned
             // by LoadTrapTile is discarded, and only the trap added to m_traps is kept. Any other
             // value creates the gem alone.
-            if(isPowerUp == 14) LoadTrapTile(x, y, "Brainrecharge");
-            if(isPowerUp == 15) LoadTrapTile(x, y, "Phaseshift");
-            if(isPowerUp == 16) LoadTrapTile(x, y, "Fan");
-            if(isPowerUp == 17) LoadTrapTile(x, y, "Flashlight");
-            if(isPowerUp == 18) LoadTrapTile(x, y, "Hoverboard");
-            if(isPowerUp == 19) LoadTrapTile(x, y, "Cloud");
-            if(isPowerUp == 20) LoadTrapTile(x, y, "Umbrella");
-            if(isPowerUp == 21) LoadTrapTile(x, y, "Stop");
-            if(isPowerUp == 22) LoadTrapTile(x, y, "Ladder");
+            if(gemType == (int)Gem.GemType.BrainrechargeAmmo) LoadTrapTile(x, y, "Brainrecharge");
+            if(gemType == (int)Gem.GemType.PhaseshiftAmmo) LoadTrapTile(x, y, "Phaseshift");
+            if(gemType == (int)Gem.GemType.FanAmmo) LoadTrapTile(x, y, "Fan");
+            if(gemType == (int)Gem.GemType.FlashlightAmmo) LoadTrapTile(x, y, "Flashlight");
+            if(gemType == (int)Gem.GemType.HoverboardAmmo) LoadTrapTile(x, y, "Hoverboard");
+            if(gemType == (int)Gem.GemType.CloudAmmo) LoadTrapTile(x, y, "Cloud");
+            if(gemType == (int)Gem.GemType.UmbrellaAmmo) LoadTrapTile(x, y, "Umbrella");
+            if(gemType == (int)Gem.GemType.StopAmmo) LoadTrapTile(x, y, "Stop");
+            if(gemType == (int)Gem.GemType.LadderAmmo) LoadTrapTile(x, y, "Ladder");
 
             // The cell stays passable so the gem can be walked into and collected.
             return new Tile(null, TileCollision.Passable, x, y);
