@@ -206,10 +206,10 @@ namespace SirBobsAdventure
                 cameraMovementY = Player.Position.Y - marginBottom;
 
             //Set the bounds of the level where camera is allowed to move
-            float maxCameraPosition = 64 * Width - viewport.Width;
+            float maxCameraPosition = Tile.Width * Width - viewport.Width;
             // The camera bounds assume 64 by 48 pixel tiles; a level 100 tiles wide on a 1280 view
             // allows a camera x of up to 5120.
-            float maxCameraPositionYAxis = 48 * Height - viewport.Height;
+            float maxCameraPositionYAxis = Tile.Height * Height - viewport.Height;
 
             // Shake screen when insanity trap is activated
             //-------
@@ -245,10 +245,10 @@ namespace SirBobsAdventure
         private void DrawTiles(SpriteBatch spriteBatch)
         {
             // Calculate the visible range of tiles.
-            int left = (int)Math.Floor(this.m_cameraPosition / 64.0f);
+            int left = (int)Math.Floor(this.m_cameraPosition / Tile.Width);
             // Only columns in view are drawn; a 1280-wide view with the camera at 130 gives
             // columns 2 to 22, one extra to cover a partly shown column.
-            int right = left + spriteBatch.GraphicsDevice.Viewport.Width / 64;
+            int right = left + spriteBatch.GraphicsDevice.Viewport.Width / Tile.Width;
             // Capping at the last column keeps x inside the tile array at the right edge of the
             // level; the left edge needs no cap since the camera is clamped at zero.
             right = Math.Min(right, Width - 1);

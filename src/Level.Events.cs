@@ -66,7 +66,7 @@ namespace SirBobsAdventure
                         // width, which is counted in 64-pixel tiles. For example, a 20-tile level
                         // with a 95-pixel sprite gives X in [0, 1185). Y is set to minus the
                         // sprite height, so the enemy starts just above the top of the screen.
-                        float positionX = (float)m_random.NextDouble() * (this.Width * 64 - m_enemyTexture.Width);
+                        float positionX = (float)m_random.NextDouble() * (this.Width * Tile.Width - m_enemyTexture.Width);
                         m_enemies.Add(new Enemy(this, new Vector2(positionX, -m_enemyTexture.Height), "MonsterA", true, false, false));
                         m_enemyHordeCount++;
                     }
@@ -169,7 +169,7 @@ namespace SirBobsAdventure
                 // Any enemy whose top edge falls below the level height, counted in 48-pixel tile
                 // rows, is killed with no killer given. Boss projectiles are also removed once the
                 // player dies.
-                if(enemy.IsAlive && enemy.BoundingEnemyRectangle.Top >= Height*48)
+                if(enemy.IsAlive && enemy.BoundingEnemyRectangle.Top >= Height*Tile.Height)
                     OnEnemyKilled(enemy, null);
                 else if(enemy.IsAlive && enemy.EnemyType == "BossAttack" && !Player.IsAlive)
                     OnEnemyKilled(enemy, null);

@@ -633,7 +633,7 @@ namespace SirBobsAdventure
             // Tiles are 64 pixels wide and 48 pixels tall, so they are not square. Tile (3, 2)
             // covers pixels 192 to 255 across and 96 to 143 down. Negative indices give rectangles
             // left of or above the origin.
-            return new Rectangle(x * 64, y * 48, 64, 48);
+            return new Rectangle(x * Tile.Width, y * Tile.Height, Tile.Width, Tile.Height);
         }
 
         /// <summary>

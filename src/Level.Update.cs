@@ -76,7 +76,7 @@ namespace SirBobsAdventure {
 
 
                 // Falling off the bottom of the level kills the player.
-                if ((Player.BoundingRectangle.Top >= Height * 48)) OnPlayerKilled(null);
+                if ((Player.BoundingRectangle.Top >= Height * Tile.Height)) OnPlayerKilled(null);
 
                 UpdateEnemies(gameTime);
                 UpdateEventBlocks(gameTime);
@@ -298,8 +298,8 @@ namespace SirBobsAdventure {
                 for (int i = 0; i < m_platformUpPos.Count; i++) {
                     // Spawn points are stored in tile units. A tile is 64 × 48 pixels, so tile (3,
                     // 10) becomes pixel (192, 480).
-                    float xPosition = m_platformUpPos[i].X * 64f;
-                    float yPosition = m_platformUpPos[i].Y * 48f;
+                    float xPosition = m_platformUpPos[i].X * Tile.Width;
+                    float yPosition = m_platformUpPos[i].Y * Tile.Height;
 
                     // Each spawn point has a 0.2% chance per frame. At 60 fps that is roughly one
                     // new platform every 8 seconds per point. Spawns are random, so spacing
@@ -310,24 +310,24 @@ namespace SirBobsAdventure {
 
                 // Move the down falling platforms from the top and add from top to bottom.
                 for (int i = 0; i < m_platformDownPos.Count; i++) {
-                    float xPosition = m_platformDownPos[i].X * 64f;
-                    float yPosition = m_platformDownPos[i].Y * 48f;
+                    float xPosition = m_platformDownPos[i].X * Tile.Width;
+                    float yPosition = m_platformDownPos[i].Y * Tile.Height;
 
                     if (m_random.NextDouble() < 0.002f) m_fallingplatformPositions.Add(new Vector2(xPosition, yPosition));
                 }
 
                 // Move the left conveyor belts and add them.
                 for (int i = 0; i < m_platformLeftPos.Count; i++) {
-                    float xPosition = m_platformLeftPos[i].X * 64f;
-                    float yPosition = m_platformLeftPos[i].Y * 48f;
+                    float xPosition = m_platformLeftPos[i].X * Tile.Width;
+                    float yPosition = m_platformLeftPos[i].Y * Tile.Height;
 
                     if (m_random.NextDouble() < 0.002f) m_leftplatformPositions.Add(new Vector2(xPosition, yPosition));
                 }
 
                 // Move the right conveyor belts and add them.
                 for (int i = 0; i < m_platformRightPos.Count; i++) {
-                    float xPosition = m_platformRightPos[i].X * 64f;
-                    float yPosition = m_platformRightPos[i].Y * 48f;
+                    float xPosition = m_platformRightPos[i].X * Tile.Width;
+                    float yPosition = m_platformRightPos[i].Y * Tile.Height;
 
                     if (m_random.NextDouble() < 0.002f) m_rightplatformPositions.Add(new Vector2(xPosition, yPosition));
                 }
@@ -338,8 +338,8 @@ namespace SirBobsAdventure {
                     // its tile. Each ceiling point has a 1% chance per frame, roughly one spike
                     // every 1.7 s at 60 fps.
                     float xPositionOffset = m_random.Next(0, m_fallingspikeTexture.Width*3);
-                    float xPosition = m_spikeceilingPos[i].X * 64f + xPositionOffset;
-                    float yPosition = m_spikeceilingPos[i].Y * 48f;
+                    float xPosition = m_spikeceilingPos[i].X * Tile.Width + xPositionOffset;
+                    float yPosition = m_spikeceilingPos[i].Y * Tile.Height;
 
                     if (m_random.NextDouble() < 0.01f) m_fallingspikePositions.Add(new Vector2(xPosition, yPosition));
                 }
@@ -350,20 +350,20 @@ namespace SirBobsAdventure {
                         // New fog spawns at the bottom edge, at a random x chosen so the texture
                         // stays within the level width. Each colour has a 20% chance per frame.
                         // Fog already on screen keeps rising after insanity ends.
-                        float xPosition = (float)m_random.NextDouble() * (Width * 64 - m_whitefogTexture.Width);
-                        m_whitefogPositions.Add(new Vector2(xPosition, Height * 48));
+                        float xPosition = (float)m_random.NextDouble() * (Width * Tile.Width - m_whitefogTexture.Width);
+                        m_whitefogPositions.Add(new Vector2(xPosition, Height * Tile.Height));
                     }
 
                     // Create new black fog positions, and move the existing ones upwards.
                     if (m_random.NextDouble() < 0.2f) {
-                        float xPosition = (float)m_random.NextDouble() * (Width * 64 - m_blackfogTexture.Width);
-                        m_blackfogPositions.Add(new Vector2(xPosition, Height * 48));
+                        float xPosition = (float)m_random.NextDouble() * (Width * Tile.Width - m_blackfogTexture.Width);
+                        m_blackfogPositions.Add(new Vector2(xPosition, Height * Tile.Height));
                     }
 
                     // Create new red fog positions, and move the existing ones upwards.
                     if (m_random.NextDouble() < 0.2f) {
-                        float xPosition = (float)m_random.NextDouble() * (Width * 64 - m_redfogTexture.Width);
-                        m_redfogPositions.Add(new Vector2(xPosition, Height * 48));
+                        float xPosition = (float)m_random.NextDouble() * (Width * Tile.Width - m_redfogTexture.Width);
+                        m_redfogPositions.Add(new Vector2(xPosition, Height * Tile.Height));
                     }
                 }
 
@@ -415,7 +415,7 @@ namespace SirBobsAdventure {
                     }
 
                     // If the falling platform position moved off of the bottom of the screen, remove it.
-                    if (m_fallingplatformPositions[i].Y > Height * 48) {
+                    if (m_fallingplatformPositions[i].Y > Height * Tile.Height) {
                         m_fallingplatformPositions.RemoveAt(i);
                         i--;
                     }
@@ -453,7 +453,7 @@ namespace SirBobsAdventure {
                     }
 
                     // If the right conveyor belt position moved off of the right of the screen, remove it.
-                    if (m_rightplatformPositions[i].X > Width * 64) {
+                    if (m_rightplatformPositions[i].X > Width * Tile.Width) {
                         m_rightplatformPositions.RemoveAt(i);
                         i--;
                     }
@@ -478,7 +478,7 @@ namespace SirBobsAdventure {
                     }
 
                     // If the falling spike position moved off of the bottom of the screen, remove it.
-                    if (m_fallingspikePositions[i].Y > Height * 48) {
+                    if (m_fallingspikePositions[i].Y > Height * Tile.Height) {
                         m_fallingspikePositions.RemoveAt(i);
                         i--;
                     }
