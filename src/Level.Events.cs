@@ -60,7 +60,7 @@ namespace SirBobsAdventure
                     // grows with the number of enemies. The cap is checked before adding, which
                     // lets the list reach 51 entries. An enemy added here is counted in
                     // m_enemyHordeCount so a sanity reset can remove it later.
-                    if (m_random.NextDouble() < 0.005f && m_enemies.Count <= 50)
+                    if (m_random.NextDouble() < ENEMY_SPAWN_PROB && m_enemies.Count <= 50)
                     {
                         // The X position is picked so the whole sprite fits inside the level
                         // width, which is counted in 64-pixel tiles. For example, a 20-tile level

@@ -304,7 +304,7 @@ namespace SirBobsAdventure {
                     // Each spawn point has a 0.2% chance per frame. At 60 fps that is roughly one
                     // new platform every 8 seconds per point. Spawns are random, so spacing
                     // between platforms varies.
-                    if (m_random.NextDouble() < 0.002f) m_risingplatformPositions.Add(new Vector2(xPosition, yPosition));
+                    if (m_random.NextDouble() < RISING_PLATFORM_SPAWN_PROB) m_risingplatformPositions.Add(new Vector2(xPosition, yPosition));
 
                 }
 
@@ -313,7 +313,7 @@ namespace SirBobsAdventure {
                     float xPosition = m_platformDownPos[i].X * Tile.Width;
                     float yPosition = m_platformDownPos[i].Y * Tile.Height;
 
-                    if (m_random.NextDouble() < 0.002f) m_fallingplatformPositions.Add(new Vector2(xPosition, yPosition));
+                    if (m_random.NextDouble() < FALLING_PLATFORM_SPAWN_PROB) m_fallingplatformPositions.Add(new Vector2(xPosition, yPosition));
                 }
 
                 // Move the left conveyor belts and add them.
@@ -321,7 +321,7 @@ namespace SirBobsAdventure {
                     float xPosition = m_platformLeftPos[i].X * Tile.Width;
                     float yPosition = m_platformLeftPos[i].Y * Tile.Height;
 
-                    if (m_random.NextDouble() < 0.002f) m_leftplatformPositions.Add(new Vector2(xPosition, yPosition));
+                    if (m_random.NextDouble() < LEFT_PLATFORM_SPAWN_PROB) m_leftplatformPositions.Add(new Vector2(xPosition, yPosition));
                 }
 
                 // Move the right conveyor belts and add them.
@@ -329,7 +329,7 @@ namespace SirBobsAdventure {
                     float xPosition = m_platformRightPos[i].X * Tile.Width;
                     float yPosition = m_platformRightPos[i].Y * Tile.Height;
 
-                    if (m_random.NextDouble() < 0.002f) m_rightplatformPositions.Add(new Vector2(xPosition, yPosition));
+                    if (m_random.NextDouble() < RIGHT_PLATFORM_SPAWN_PROB) m_rightplatformPositions.Add(new Vector2(xPosition, yPosition));
                 }
 
                 // Move the falling spikes from the ceiling.
@@ -341,12 +341,12 @@ namespace SirBobsAdventure {
                     float xPosition = m_spikeceilingPos[i].X * Tile.Width + xPositionOffset;
                     float yPosition = m_spikeceilingPos[i].Y * Tile.Height;
 
-                    if (m_random.NextDouble() < 0.01f) m_fallingspikePositions.Add(new Vector2(xPosition, yPosition));
+                    if (m_random.NextDouble() < FALLING_SPIKE_SPAWN_PROB) m_fallingspikePositions.Add(new Vector2(xPosition, yPosition));
                 }
 
                 if (InsanityOn == true) {
                     // Create new white fog positions, and move the existing ones upwards.
-                    if (m_random.NextDouble() < 0.2f) {
+                    if (m_random.NextDouble() < WHITE_FOG_SPAWN_PROB) {
                         // New fog spawns at the bottom edge, at a random x chosen so the texture
                         // stays within the level width. Each colour has a 20% chance per frame.
                         // Fog already on screen keeps rising after insanity ends.
@@ -355,13 +355,13 @@ namespace SirBobsAdventure {
                     }
 
                     // Create new black fog positions, and move the existing ones upwards.
-                    if (m_random.NextDouble() < 0.2f) {
+                    if (m_random.NextDouble() < BLACK_FOG_SPAWN_PROB) {
                         float xPosition = (float)m_random.NextDouble() * (Width * Tile.Width - m_blackfogTexture.Width);
                         m_blackfogPositions.Add(new Vector2(xPosition, Height * Tile.Height));
                     }
 
                     // Create new red fog positions, and move the existing ones upwards.
-                    if (m_random.NextDouble() < 0.2f) {
+                    if (m_random.NextDouble() < RED_FOG_SPAWN_PROB) {
                         float xPosition = (float)m_random.NextDouble() * (Width * Tile.Width - m_redfogTexture.Width);
                         m_redfogPositions.Add(new Vector2(xPosition, Height * Tile.Height));
                     }
@@ -382,7 +382,7 @@ namespace SirBobsAdventure {
                 // Move the rising platforms positions upwards.
                 for (int i = 0; i < m_risingplatformPositions.Count; i++) {
                     m_risingplatformPositions[i] = new Vector2(m_risingplatformPositions[i].X,
-                            m_risingplatformPositions[i].Y - 1);
+                            m_risingplatformPositions[i].Y - RISING_PLATFORM_SPEED);
 
                     Rectangle rectangle = new Rectangle((int)m_risingplatformPositions[i].X,
                             (int)m_risingplatformPositions[i].Y, m_risingplatformTexture.Width, m_risingplatformTexture.Height);
@@ -404,7 +404,7 @@ namespace SirBobsAdventure {
                 // Move the falling platforms positions downwards.
                 for (int i = 0; i < m_fallingplatformPositions.Count; i++) {
                     m_fallingplatformPositions[i] = new Vector2(m_fallingplatformPositions[i].X,
-                            m_fallingplatformPositions[i].Y + 1);
+                            m_fallingplatformPositions[i].Y + FALLING_PLATFORM_SPEED);
 
                     Rectangle rectangle = new Rectangle((int)m_fallingplatformPositions[i].X,
                             (int)m_fallingplatformPositions[i].Y, m_fallingplatformTexture.Width, m_fallingplatformTexture.Height);
@@ -423,7 +423,7 @@ namespace SirBobsAdventure {
 
                 // Move the left conveyor belts positions to the left.
                 for (int i = 0; i < m_leftplatformPositions.Count; i++) {
-                    m_leftplatformPositions[i] = new Vector2(m_leftplatformPositions[i].X - 1, m_leftplatformPositions[i].Y);
+                    m_leftplatformPositions[i] = new Vector2(m_leftplatformPositions[i].X - LEFT_PLATFORM_SPEED, m_leftplatformPositions[i].Y);
 
                     Rectangle rectangle = new Rectangle((int)m_leftplatformPositions[i].X,
                             (int)m_leftplatformPositions[i].Y, m_leftplatformTexture.Width, m_leftplatformTexture.Height);
@@ -442,7 +442,7 @@ namespace SirBobsAdventure {
 
                 // Move the right conveyor belts positions to the right.
                 for (int i = 0; i < m_rightplatformPositions.Count; i++) {
-                    m_rightplatformPositions[i] = new Vector2(m_rightplatformPositions[i].X + 1, m_rightplatformPositions[i].Y);
+                    m_rightplatformPositions[i] = new Vector2(m_rightplatformPositions[i].X + RIGHT_PLATFORM_SPEED, m_rightplatformPositions[i].Y);
 
                     Rectangle rectangle = new Rectangle((int)m_rightplatformPositions[i].X,
                             (int)m_rightplatformPositions[i].Y, m_rightplatformTexture.Width, m_rightplatformTexture.Height);
@@ -462,7 +462,7 @@ namespace SirBobsAdventure {
                 // Move the falling spike positions downwards.
                 for (int i = 0; i < m_fallingspikePositions.Count; i++) {
                     // Spikes fall 8 pixels per frame, eight times faster than platforms.
-                    m_fallingspikePositions[i] = new Vector2(m_fallingspikePositions[i].X, m_fallingspikePositions[i].Y + 8f);
+                    m_fallingspikePositions[i] = new Vector2(m_fallingspikePositions[i].X, m_fallingspikePositions[i].Y + FALLING_SPIKE_SPEED);
 
                     Rectangle rectangle = new Rectangle((int)m_fallingspikePositions[i].X,
                             (int)m_fallingspikePositions[i].Y, m_fallingspikeTexture.Width, m_fallingspikeTexture.Height);
@@ -486,7 +486,7 @@ namespace SirBobsAdventure {
 
                 // Move the white fog positions upwards.
                 for (int i = 0; i < m_whitefogPositions.Count; i++) {
-                    m_whitefogPositions[i] = new Vector2(m_whitefogPositions[i].X, m_whitefogPositions[i].Y - 3f);
+                    m_whitefogPositions[i] = new Vector2(m_whitefogPositions[i].X, m_whitefogPositions[i].Y - WHITE_FOG_RISE_SPEED);
 
                     // If the white fog position moved off of the top of the screen, remove it.
                     if (m_whitefogPositions[i].Y < -m_whitefogTexture.Height) {
@@ -497,7 +497,7 @@ namespace SirBobsAdventure {
 
                 // Move the black fog positions upwards.
                 for (int i = 0; i < m_blackfogPositions.Count; i++) {
-                    m_blackfogPositions[i] = new Vector2(m_blackfogPositions[i].X, m_blackfogPositions[i].Y - 3f);
+                    m_blackfogPositions[i] = new Vector2(m_blackfogPositions[i].X, m_blackfogPositions[i].Y - BLACK_FOG_RISE_SPEED);
 
                     // If the black fog position moved off of the top of the screen, remove it.
                     if (m_blackfogPositions[i].Y < -m_blackfogTexture.Height) {
@@ -508,7 +508,7 @@ namespace SirBobsAdventure {
 
                 // Move the red fog positions upwards.
                 for (int i = 0; i < m_redfogPositions.Count; i++) {
-                    m_redfogPositions[i] = new Vector2(m_redfogPositions[i].X, m_redfogPositions[i].Y - 3f);
+                    m_redfogPositions[i] = new Vector2(m_redfogPositions[i].X, m_redfogPositions[i].Y - RED_FOG_RISE_SPEED);
 
                     // If the red fog position moved off of the top of the screen, remove it.
                     if (m_redfogPositions[i].Y < -m_redfogTexture.Height) {
