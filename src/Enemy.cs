@@ -398,7 +398,7 @@ namespace SirBobsAdventure
 
         public void Update(GameTime gameTime, Player player)
         {
-            float distance = 0.0f;
+            float posX = 0.0f;
             int tileX = 0;
             int tileY = 0;
             
@@ -451,7 +451,7 @@ namespace SirBobsAdventure
 
             // Moves bosses and boss attacks directly, and fills tileX and tileY for the wall
             // checks that follow.
-            CalcSeekPosition(player, ref distance, ref tileX, ref tileY);
+            CalcSeekPosition(player, ref posX, ref tileX, ref tileY);
             // Only these type strings get physics. Any other type still runs the wall and walk
             // logic but never falls or collides.
             if (m_enemyType == "EasyBoss" || m_enemyType == "MediumBoss" || m_enemyType == "HardBoss" || m_enemyType == "BossAttack")

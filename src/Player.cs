@@ -412,9 +412,9 @@ namespace SirBobsAdventure
             // at x 30, and 80 tall, ending at the frame's bottom.
             int width = (int)(idleAnimation.FrameWidth * 0.4);
             int left = (idleAnimation.FrameWidth - width) / 2;
-            int widthheight = (int)(idleAnimation.FrameWidth * 0.8);
-            int widthtop = idleAnimation.FrameHeight - widthheight;
-            localBounds = new Rectangle(left, widthtop, width, widthheight);
+            int height = (int)(idleAnimation.FrameWidth * 0.8);
+            int top = idleAnimation.FrameHeight - height;
+            localBounds = new Rectangle(left, top, width, height);
 
             // sounds
             killedSound = Level.Content.Load<SoundEffect>("Sounds/PlayerDeath1");
@@ -1176,14 +1176,14 @@ namespace SirBobsAdventure
                         // Crush test: if the four tiles at the box's top-left corner are all solid
                         // and the player has no phase shift, the player is inside a wall and dies.
                         // The isAlive guard keeps OnKilled to a single call.
-                        TileCollision tileT1 = Level.GetCollision(leftTile, topTile);
-                        TileCollision tileP1 = Level.GetCollision(leftTile + 1, topTile);
-                        TileCollision tileB1 = Level.GetCollision(leftTile, topTile + 1);
-                        TileCollision tileB2 = Level.GetCollision(leftTile + 1, topTile + 1);
-                        if (((tileT1 == TileCollision.Phaseshift || tileT1 == TileCollision.Impassable) &&
-                            (tileP1 == TileCollision.Phaseshift || tileP1 == TileCollision.Impassable) &&
-                            (tileB1 == TileCollision.Phaseshift || tileB1 == TileCollision.Impassable) &&
-                            (tileB2 == TileCollision.Phaseshift || tileB2 == TileCollision.Impassable)) &&
+                        TileCollision topLeftCollision = Level.GetCollision(leftTile, topTile);
+                        TileCollision topRightCollision = Level.GetCollision(leftTile + 1, topTile);
+                        TileCollision bottomLeftCollision = Level.GetCollision(leftTile, topTile + 1);
+                        TileCollision bottomRightCollision = Level.GetCollision(leftTile + 1, topTile + 1);
+                        if (((topLeftCollision == TileCollision.Phaseshift || topLeftCollision == TileCollision.Impassable) &&
+                            (topRightCollision == TileCollision.Phaseshift || topRightCollision == TileCollision.Impassable) &&
+                            (bottomLeftCollision == TileCollision.Phaseshift || bottomLeftCollision == TileCollision.Impassable) &&
+                            (bottomRightCollision == TileCollision.Phaseshift || bottomRightCollision == TileCollision.Impassable)) &&
                             !level.PlayerHasPhaseshift)
                         {
                             m_health = 0;
