@@ -106,7 +106,7 @@ namespace SirBobsAdventure
             {
                 // The radius is fixed at 64/3, about 21.33, centred on Position, whichever sprite
                 // this is.
-                return new Circle(Position, 64 / 3f);
+                return new Circle(Position, Tile.Width / 3f);
             }
         }
 

@@ -132,7 +132,7 @@ namespace SirBobsAdventure
             {
                 // The radius is fixed at 64 / 3, about 21.33 px, whatever the texture size.
                 // Because it is built from Position, it follows the bounce.
-                return new Circle(Position, 64 / 3.0f);
+                return new Circle(Position, Tile.Width / 3.0f);
             }
         }
 
