@@ -249,32 +249,32 @@ namespace SirBobsAdventure
                 float axisspinNegative3 = (float)gameTime.TotalGameTime.TotalSeconds * -3.2f;
                 float axisspinPositive4 = (float)gameTime.TotalGameTime.TotalSeconds * 6.4f;
 
-                // Despite their names, these seven values go into the scale argument of
+                // These seven values go into the scale argument of
                 // SpriteBatch.Draw, not the colour. They set the size of the rings and do not fade
                 // them. They step down by 0.09 from full size: 1.0, 0.9, 0.81, 0.72, 0.63, 0.54,
                 // 0.45. All three gate difficulties share this one set, so changing a value
                 // resizes that ring on every level gate.
-                float easyopacity = 1.0f;
-                float mediumopacity = 0.9f;
-                float hardopacity = 0.81f;
-                float easyopacity2 = 0.72f;
-                float mediumopacity2 = 0.63f;
-                float hardopacity2 = 0.54f;
-                float easyopacity3 = 0.45f;
+                float ringScale1 = 1.0f;
+                float ringScale2 = 0.9f;
+                float ringScale3 = 0.81f;
+                float ringScale4 = 0.72f;
+                float ringScale5 = 0.63f;
+                float ringScale6 = 0.54f;
+                float ringScale7 = 0.45f;
 
                 // Ring origins are the texture centre, so each ring spins about its middle. Width
                 // and Height are ints, so each half is truncated before it becomes a float: a
                 // width of 101 gives 50, not 50.5.
                 Vector2 easyorigin = new Vector2(easylevelgateTexture.Width / 2, easylevelgateTexture.Height / 2);
-                // The origin2 vectors are added to Position rather than passed as origins. They
+                // The offset vectors are added to Position rather than passed as origins. They
                 // move the ring centre a sixth of the texture width to the right and half a
                 // texture height above the door's anchor. A 120x120 texture gives an offset of
                 // (20, -60).
-                Vector2 easyorigin2 = new Vector2(easylevelgateTexture.Width / 6, (easylevelgateTexture.Height / 2) * -1);
+                Vector2 easyoffset = new Vector2(easylevelgateTexture.Width / 6, (easylevelgateTexture.Height / 2) * -1);
                 Vector2 mediumorigin = new Vector2(mediumlevelgateTexture.Width / 2, mediumlevelgateTexture.Height / 2);
-                Vector2 mediumorigin2 = new Vector2(mediumlevelgateTexture.Width / 6, (mediumlevelgateTexture.Height / 2) * -1);
+                Vector2 mediumoffset = new Vector2(mediumlevelgateTexture.Width / 6, (mediumlevelgateTexture.Height / 2) * -1);
                 Vector2 hardorigin = new Vector2(hardlevelgateTexture.Width / 2, hardlevelgateTexture.Height / 2);
-                Vector2 hardorigin2 = new Vector2(hardlevelgateTexture.Width / 6, (hardlevelgateTexture.Height / 2) * -1);
+                Vector2 hardoffset = new Vector2(hardlevelgateTexture.Width / 6, (hardlevelgateTexture.Height / 2) * -1);
 
                 #region Exit Doors
                 // Types 901 to 910 draw nothing. This test must stay ahead of the final else,
@@ -343,13 +343,13 @@ namespace SirBobsAdventure
                         // The rings are centred at Position plus the offset, while the picture is
                         // anchored at Position by its bottom centre. The rings and the picture
                         // therefore sit at different points of the door.
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         // Drawn last and with no rotation, so the level picture stays upright over
                         // the spinning rings.
                         spriteBatch.Draw(easy01Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
@@ -368,13 +368,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy02Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -387,13 +387,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy03Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -406,13 +406,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy04Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -425,13 +425,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy05Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -444,13 +444,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy06Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -463,13 +463,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy07Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -482,13 +482,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy08Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -501,13 +501,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy09Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -520,13 +520,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive, easyorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative, easyorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive2, easyorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative2, easyorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive3, easyorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinNegative3, easyorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(easylevelgateTexture, Position + easyorigin2, null, Color, axisspinPositive4, easyorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive, easyorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative, easyorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive2, easyorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative2, easyorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive3, easyorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinNegative3, easyorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(easylevelgateTexture, Position + easyoffset, null, Color, axisspinPositive4, easyorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(easy10Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -542,13 +542,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium11Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -562,13 +562,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium12Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -581,13 +581,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium13Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -600,13 +600,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium14Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -619,13 +619,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium15Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -638,13 +638,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium16Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -657,13 +657,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium17Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -676,13 +676,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium18Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -695,13 +695,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium19Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -714,13 +714,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive, mediumorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative, mediumorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive2, mediumorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative2, mediumorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive3, mediumorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinNegative3, mediumorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumorigin2, null, Color, axisspinPositive4, mediumorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive, mediumorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative, mediumorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive2, mediumorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative2, mediumorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive3, mediumorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinNegative3, mediumorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(mediumlevelgateTexture, Position + mediumoffset, null, Color, axisspinPositive4, mediumorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(medium20Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -736,13 +736,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard21Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -755,13 +755,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard22Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -774,13 +774,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard23Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -793,13 +793,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard24Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -812,13 +812,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard25Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -831,13 +831,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard26Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -850,13 +850,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard27Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -869,13 +869,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard28Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -888,13 +888,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard29Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
@@ -907,13 +907,13 @@ namespace SirBobsAdventure
                         spriteBatch.Draw(closedlevelgateTexture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
                     else
                     {
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive, hardorigin, easyopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative, hardorigin, mediumopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive2, hardorigin, hardopacity, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative2, hardorigin, easyopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive3, hardorigin, mediumopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinNegative3, hardorigin, hardopacity2, 0, 0.0f);
-                        spriteBatch.Draw(hardlevelgateTexture, Position + hardorigin2, null, Color, axisspinPositive4, hardorigin, easyopacity3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive, hardorigin, ringScale1, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative, hardorigin, ringScale2, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive2, hardorigin, ringScale3, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative2, hardorigin, ringScale4, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive3, hardorigin, ringScale5, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinNegative3, hardorigin, ringScale6, 0, 0.0f);
+                        spriteBatch.Draw(hardlevelgateTexture, Position + hardoffset, null, Color, axisspinPositive4, hardorigin, ringScale7, 0, 0.0f);
                         spriteBatch.Draw(hard30Texture, Position, null, Color, 0.0f, origin, 1.0f, 0, 0.0f);
 
                     }
