@@ -82,15 +82,15 @@ namespace SirBobsAdventure
             if (PlatformerGame.HasPlayerPressedStart == false)
             {
                 // This is reset every frame, so the choice stays One while nobody has pressed X.
-                newControllingPlayer = (PlayerIndex)(0);
+                newControllingPlayer = PlayerIndex.One;
 
                 for (PlayerIndex playerIndex = PlayerIndex.One; playerIndex <= PlayerIndex.Four; playerIndex++)
                 {
                     if (GamePad.GetState(playerIndex).Buttons.X == ButtonState.Pressed
                         || playerIndex == PlayerIndex.One && CurrentKeyboardStates[0].IsKeyDown(Keys.X))
                     {
-                        newControllingPlayer = (PlayerIndex)playerIndex;
-                        globalPlayerIndex = (PlayerIndex)newControllingPlayer;
+                        newControllingPlayer = playerIndex;
+                        globalPlayerIndex = newControllingPlayer;
                         PlatformerGame.HasPlayerPressedStart = true;
                         break;
                     }
