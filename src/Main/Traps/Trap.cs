@@ -715,10 +715,10 @@ namespace SirBobsAdventure.Main.Traps
             // Tiles are 64 wide and 48 high. Right and bottom use ceiling minus one so an edge
             // lying exactly on a tile boundary does not pull in the next tile. For example, bounds
             // from x 130 to 192 give tiles 2 to 2, and a bottom of 96 gives last row 1.
-            int leftTile = (int)Math.Floor((float)bounds.Left / 64f);
-            int rightTile = (int)Math.Ceiling(((float)bounds.Right / 64f)) - 1;
-            int topTile = (int)Math.Floor((float)bounds.Top / 48f);
-            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / 48f)) - 1;
+            int leftTile = (int)Math.Floor((float)bounds.Left / Tile.Width);
+            int rightTile = (int)Math.Ceiling(((float)bounds.Right / Tile.Width)) - 1;
+            int topTile = (int)Math.Floor((float)bounds.Top / Tile.Height);
+            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / Tile.Height)) - 1;
 
             // Reset flag to search for ground collision.
             m_IsOnGround = false;
@@ -784,10 +784,10 @@ namespace SirBobsAdventure.Main.Traps
         {
             // Get the trap's bounding rectangle and find neighboring tiles.
             Rectangle bounds = CloudBoundingRectangle;
-            int leftTile = (int)Math.Floor((float)bounds.Left / 64f);
-            int rightTile = (int)Math.Ceiling(((float)bounds.Right / 64f)) - 1;
-            int topTile = (int)Math.Floor((float)bounds.Top / 48f);
-            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / 48f)) - 1;
+            int leftTile = (int)Math.Floor((float)bounds.Left / Tile.Width);
+            int rightTile = (int)Math.Ceiling(((float)bounds.Right / Tile.Width)) - 1;
+            int topTile = (int)Math.Floor((float)bounds.Top / Tile.Height);
+            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / Tile.Height)) - 1;
 
             // Reset flag to search for ground collision.
             m_IsOnGround = false;
@@ -846,10 +846,10 @@ namespace SirBobsAdventure.Main.Traps
         {
             // Get the trap's bounding rectangle and find neighboring tiles.
             Rectangle bounds = StopBoundingRectangle;
-            int leftTile = (int)Math.Floor((float)bounds.Left / 64f);
-            int rightTile = (int)Math.Ceiling(((float)bounds.Right / 64f)) - 1;
-            int topTile = (int)Math.Floor((float)bounds.Top / 48f);
-            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / 48f)) - 1;
+            int leftTile = (int)Math.Floor((float)bounds.Left / Tile.Width);
+            int rightTile = (int)Math.Ceiling(((float)bounds.Right / Tile.Width)) - 1;
+            int topTile = (int)Math.Floor((float)bounds.Top / Tile.Height);
+            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / Tile.Height)) - 1;
 
             // Reset flag to search for ground collision.
             m_IsOnGround = false;
@@ -908,10 +908,10 @@ namespace SirBobsAdventure.Main.Traps
         {
             // Get the trap's bounding rectangle and find neighboring tiles.
             Rectangle bounds = LadderBoundingRectangle;
-            int leftTile = (int)Math.Floor((float)bounds.Left / 64f);
-            int rightTile = (int)Math.Ceiling(((float)bounds.Right / 64f)) - 1;
-            int topTile = (int)Math.Floor((float)bounds.Top / 48f);
-            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / 48f)) - 1;
+            int leftTile = (int)Math.Floor((float)bounds.Left / Tile.Width);
+            int rightTile = (int)Math.Ceiling(((float)bounds.Right / Tile.Width)) - 1;
+            int topTile = (int)Math.Floor((float)bounds.Top / Tile.Height);
+            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / Tile.Height)) - 1;
 
             // Reset flag to search for ground collision.
             m_IsOnGround = false;
@@ -975,10 +975,10 @@ namespace SirBobsAdventure.Main.Traps
         {
             // Get the trap's bounding rectangle and find neighboring tiles.
             Rectangle bounds = BombBoundingRectangle;
-            int leftTile = (int)Math.Floor((float)bounds.Left / 64f);
-            int rightTile = (int)Math.Ceiling(((float)bounds.Right / 64f)) - 1;
-            int topTile = (int)Math.Floor((float)bounds.Top / 48f);
-            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / 48f)) - 1;
+            int leftTile = (int)Math.Floor((float)bounds.Left / Tile.Width);
+            int rightTile = (int)Math.Ceiling(((float)bounds.Right / Tile.Width)) - 1;
+            int topTile = (int)Math.Floor((float)bounds.Top / Tile.Height);
+            int bottomTile = (int)Math.Ceiling(((float)bounds.Bottom / Tile.Height)) - 1;
 
             // Reset flag to search for ground collision.
             m_IsOnGround = false;
@@ -1246,8 +1246,8 @@ namespace SirBobsAdventure.Main.Traps
             // width 64 give posX 232, so tileX is 3. Bomb Y 100 gives tileY 2. The ref results are
             // computed even when no bomb is being set.
             posX = m_BombPosition.X + m_LocalBounds.Width/2;
-            tileX = (int)Math.Floor(posX / 64f);
-            tileY = (int)Math.Floor(m_BombPosition.Y / 48f);
+            tileX = (int)Math.Floor(posX / Tile.Width);
+            tileY = (int)Math.Floor(m_BombPosition.Y / Tile.Height);
         }
     }
 }
