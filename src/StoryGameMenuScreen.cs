@@ -156,161 +156,161 @@ namespace SirBobsAdventure
                 // One shared "???" instance stands in for every incomplete level. It may be added
                 // to MenuEntries several times, so every "???" row leads to the same handler and
                 // the same message.
-                MenuEntry notCompletedFourEntry = new MenuEntry("???");
+                MenuEntry notCompletedEntry = new MenuEntry("???");
 
                 // Display level only if its gate is complete, otherwise display ???
 
                 if (PlatformerGame.LevelGate01Completed)
                     MenuEntries.Add(defaultLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 // Adds exactly one entry per level, in level order. This keeps entry index N tied
                 // to level N whether or not the gate is complete.
                 if (PlatformerGame.LevelGate02Completed)
                     MenuEntries.Add(defaultSecondLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate03Completed)
                     MenuEntries.Add(defaultThirdLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate04Completed)
                     MenuEntries.Add(defaultFourthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate05Completed)
                     MenuEntries.Add(defaultFifthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate06Completed)
                     MenuEntries.Add(defaultSixthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate07Completed)
                     MenuEntries.Add(defaultSeventhLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate08Completed)
                     MenuEntries.Add(defaultEighthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate09Completed)
                     MenuEntries.Add(defaultNinthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate10Completed)
                     MenuEntries.Add(defaultTenthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate11Completed)
                     MenuEntries.Add(defaultEleventhLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate12Completed)
                     MenuEntries.Add(defaultTwelfthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate13Completed)
                     MenuEntries.Add(defaultThirteenthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate14Completed)
                     MenuEntries.Add(defaultFourteenthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate15Completed)
                     MenuEntries.Add(defaultFifteenthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate16Completed)
                     MenuEntries.Add(defaultSixteenthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate17Completed)
                     MenuEntries.Add(defaultSeventeenthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate18Completed)
                     MenuEntries.Add(defaultEighteenthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate19Completed)
                     MenuEntries.Add(defaultNineteethLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate20Completed)
                     MenuEntries.Add(defaultTwentethLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate21Completed)
                     MenuEntries.Add(defaultTwentyFirstLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate22Completed)
                     MenuEntries.Add(defaultTwentySecondLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate23Completed)
                     MenuEntries.Add(defaultTwentyThirdLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate24Completed)
                     MenuEntries.Add(defaultTwentyFourthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate25Completed)
                     MenuEntries.Add(defaultTwentyFifthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate26Completed)
                     MenuEntries.Add(defaultTwentySixthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate27Completed)
                     MenuEntries.Add(defaultTwentySeventhLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate28Completed)
                     MenuEntries.Add(defaultTwentyEighthLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate29Completed)
                     MenuEntries.Add(defaultTwentyNinethLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 if (PlatformerGame.LevelGate30Completed)
                     MenuEntries.Add(defaultThirtiethLevelEntry);
                 else
-                    MenuEntries.Add(notCompletedFourEntry);
+                    MenuEntries.Add(notCompletedEntry);
 
                 // Hook up menu event handlers
                 defaultLevelEntry.Selected += Secret1MenuEntrySelected;
@@ -354,7 +354,7 @@ namespace SirBobsAdventure
                 // Hooked once on the shared "???" instance. Adding the handler per level would run
                 // it several times per selection, because the same object appears in multiple
                 // rows.
-                notCompletedFourEntry.Selected += NotCompletedMenuEntrySelected;
+                notCompletedEntry.Selected += NotCompletedMenuEntrySelected;
         }
 
         public override void LoadContent()
