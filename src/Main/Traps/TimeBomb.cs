@@ -72,7 +72,7 @@ namespace SirBobsAdventure.Main.Traps
         public void UnloadContent()
         {
             m_BombAnimation = new Animation(m_TrapLevel.Content.Load<Texture2D>("Traps/TimeBomb"), 0.08f, false);
-            Animation m_ExplosionAnimation = new Animation(m_TrapLevel.Content.Load<Texture2D>("Traps/TimeBombExplosion"), 0.08f, false);
+            Animation explosionAnimation = new Animation(m_TrapLevel.Content.Load<Texture2D>("Traps/TimeBombExplosion"), 0.08f, false);
         }
 
 
