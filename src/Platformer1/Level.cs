@@ -82,7 +82,7 @@ namespace Platformer1
         Random random = new Random(35468);
 
         private float cameraPosition;
-        private float cameraPosition2;
+        private float cameraPositionY;
 
         public bool isInWind;
 
@@ -395,20 +395,20 @@ namespace Platformer1
 
             // These neighbour indices are clamped to 1..size-1, so row 0 and column 0 are never
             // read, and lookups at the edges stay inside the line.
-            int up = (int)MathHelper.Clamp((y + 1), 1, Height - 1);
-            int down = (int)MathHelper.Clamp((y - 1), 1, Height - 1);
+            int below = (int)MathHelper.Clamp((y + 1), 1, Height - 1);
+            int above = (int)MathHelper.Clamp((y - 1), 1, Height - 1);
             int left = (int)MathHelper.Clamp((x - 1), 1, Width - 1);
             int right = (int)MathHelper.Clamp((x + 1), 1, Width - 1);
 
-            char upchar = lines[up][x];
-            char downchar = lines[down][x];
+            char belowchar = lines[below][x];
+            char abovechar = lines[above][x];
             char leftchar = lines[y][left];
             char rightchar = lines[y][right];
             
             // Only the row above (y - 1, since y grows downward) picks the art. A border, platform
             // or lava cell above gives "open"; anything else gives "t".
-            if (downchar == '#' || downchar == '~') tempusname = "open";
-            else if (downchar == '-' || downchar == 'L') tempusname = "open";
+            if (abovechar == '#' || abovechar == '~') tempusname = "open";
+            else if (abovechar == '-' || abovechar == 'L') tempusname = "open";
             else tempusname = "t"; 
 
             return LoadTile("World_" + CurentWorld + "/BoarderTiles/" + tempusname, collision);
@@ -440,8 +440,8 @@ namespace Platformer1
             // Only this centre point is tested against the player's exit box in Update.
             exit = GetBounds(x, y).Center;
 
-            Point hey = GetBounds(x, y).Center;
-            thisExit = new Exit(this, new Vector2(hey.X, hey.Y));
+            Point center = GetBounds(x, y).Center;
+            thisExit = new Exit(this, new Vector2(center.X, center.Y));
 
             return new Tile(Content.Load<Texture2D>("Tiles/Exit"), TileCollision.Passable);
         }
@@ -450,8 +450,8 @@ namespace Platformer1
         {
             // With more than one '!' the last one parsed becomes theFinal.
             thelastlevel = true;
-            Point hey = GetBounds(x, y).Center;
-            theFinal = new Final(this, new Vector2(hey.X, hey.Y));
+            Point center = GetBounds(x, y).Center;
+            theFinal = new Final(this, new Vector2(center.X, center.Y));
             return new Tile(Content.Load<Texture2D>("Tiles/Exit"), TileCollision.Passable);
         }
 
@@ -1180,11 +1180,11 @@ namespace Platformer1
                 {
                     // A closed door is handed to the player for blocking, and the loop stops at
                     // the first door the player overlaps.
-                    float door = (float)gameTime.ElapsedGameTime.TotalSeconds;
+                    float elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
 
                     if (dooring.IsClosed)
                     {
-                        player.HandleDoor(door, dooring.Position, dooring);
+                        player.HandleDoor(elapsed, dooring.Position, dooring);
                         return;
                     }
                     break;
@@ -1459,7 +1459,7 @@ namespace Platformer1
             // The camera must be scrolled before the transform is built, so the world is drawn at
             // this frame's scroll position.
             ScrollCamera(spriteBatch.GraphicsDevice.Viewport);
-            Matrix cameraTransform = Matrix.CreateTranslation(-cameraPosition, -cameraPosition2, 0.0f);
+            Matrix cameraTransform = Matrix.CreateTranslation(-cameraPosition, -cameraPositionY, 0.0f);
 
             spriteBatch.Begin(SpriteBlendMode.AlphaBlend,
                 SpriteSortMode.Deferred, SaveStateMode.None, cameraTransform);
@@ -1467,7 +1467,7 @@ namespace Platformer1
             double xstart = Math.Floor(cameraPosition);
             double xend = xstart + spriteBatch.GraphicsDevice.Viewport.Width;
 
-            double ystart = Math.Floor(cameraPosition2);
+            double ystart = Math.Floor(cameraPositionY);
             double yend = ystart + spriteBatch.GraphicsDevice.Viewport.Height;
 
             // Objects are drawn only within two tiles beyond each screen edge. The vertical margin
@@ -1655,9 +1655,9 @@ namespace Platformer1
             float marginRight = cameraPosition + viewport.Width - marginWidth;
 
             // Calculate the edges of the screen.
-            float marginWidth2 = viewport.Height * ViewMargin;
-            float marginTop = cameraPosition2 + marginWidth2;
-            float marginBottom = cameraPosition2 + viewport.Height - marginWidth2;
+            float marginHeight = viewport.Height * ViewMargin;
+            float marginTop = cameraPositionY + marginHeight;
+            float marginBottom = cameraPositionY + viewport.Height - marginHeight;
 
             // Calculate how far to scroll when the player is near the edges of the screen.
             float cameraMovementX = 0;
@@ -1679,7 +1679,7 @@ namespace Platformer1
             cameraPosition = MathHelper.Clamp(cameraPosition + cameraMovementX, 0.0f, maxCameraPositionX);
 
             float maxCameraPositionY = Tile.Height * Height - viewport.Height;
-            cameraPosition2 = MathHelper.Clamp(cameraPosition2 + cameraMovementY, 0.0f, maxCameraPositionY);
+            cameraPositionY = MathHelper.Clamp(cameraPositionY + cameraMovementY, 0.0f, maxCameraPositionY);
         }
 
         private void DrawTiles(SpriteBatch spriteBatch)
