@@ -809,10 +809,9 @@ namespace Platformer1
                 {
                     PushBlock push = pushblock[j];
 
-                    Circle S = switchStay.BoundingCircle;
                     // A push block resting on an unhit switch fires it the same way the player
                     // does, with no player passed to OnSwitchHit.
-                    if (S.Intersects(push.BoundingRectangle) && !switchStay.switchhit)
+                    if (switchStay.BoundingCircle.Intersects(push.BoundingRectangle) && !switchStay.switchhit)
                     {
                         foreach (Door dooring in doors)
                         {
@@ -1074,11 +1073,9 @@ namespace Platformer1
 
                 foreach (LavaTile lava in lavatiles)
                 {
-                    Rectangle Bounds = pusher.BoundingRectangle;
-
                     // IsInLava is set before pusher.Update so the block's own update sees the lava
                     // contact in the same frame.
-                    if (Bounds.Intersects(lava.BoundingRectangle))
+                    if (pusher.BoundingRectangle.Intersects(lava.BoundingRectangle))
                     {
                         pusher.IsInLava = true;
                     }
@@ -1091,10 +1088,7 @@ namespace Platformer1
                     PushBlock otherpush = pushblock[j];
 
 
-                    Rectangle Bounds1 = pusher.BoundingRectangle;
-
-
-                    if (Bounds1.Intersects(otherpush.BoundingRectangle) && j != i)
+                    if (pusher.BoundingRectangle.Intersects(otherpush.BoundingRectangle) && j != i)
                     {
                         // Two overlapping blocks clear the lava flag on both. The other block is
                         // then pushed out of this one.
@@ -1112,18 +1106,14 @@ namespace Platformer1
                     Bridge otherbridge = bridges[j];
 
 
-                    Rectangle Bounds1 = pusher.BoundingRectangle;
-
-                    if (Bounds1.Intersects(otherbridge.BoundingRectangle))
+                    if (pusher.BoundingRectangle.Intersects(otherbridge.BoundingRectangle))
                     {
                         // Here the pushed block, not the bridge, is moved out of the overlap.
                         HandleCollisionswObject2(pusher.BoundingRectangle, otherbridge.BoundingRectangle, pusher);
                     }
                 }
 
-                Rectangle BoundingPusher = pusher.BoundingRectangle;
-
-                if (BoundingPusher.Intersects(this.Player.BoundingRectangle))
+                if (pusher.BoundingRectangle.Intersects(this.Player.BoundingRectangle))
                 {
                     HandleCollisionswPlayer(pusher.BoundingRectangle);
 
@@ -1368,9 +1358,7 @@ namespace Platformer1
                 missile[0].Jump(player.Position.Y);
 
             // Touching the missile kills the player.
-            Rectangle BoundingMissile = missile[0].BoundingRectangle;
-
-            if (BoundingMissile.Intersects(this.Player.BoundingRectangle))
+            if (missile[0].BoundingRectangle.Intersects(this.Player.BoundingRectangle))
             {
                 OnPlayerKilled(null);
             }
@@ -1780,19 +1768,13 @@ namespace Platformer1
 
                 if (absDepthY < absDepthX)
                 {
-                    Vector2 pos;
-
-                    pos = new Vector2(0, depth.Y);
-                    push.Position = push.Position + pos;
+                    push.Position = push.Position + new Vector2(0, depth.Y);
                     parta = BoundingRectangle;
 
                 }
                 else // Resolve the collision along the X axis.
                 {
-                    Vector2 pos;
-
-                    pos = new Vector2(depth.X, 0);
-                    push.Position = push.Position + pos;
+                    push.Position = push.Position + new Vector2(depth.X, 0);
                     parta = BoundingRectangle;
 
 
@@ -1821,19 +1803,13 @@ namespace Platformer1
 
                 if (absDepthY < absDepthX)
                 {
-                    Vector2 pos;
-
-                    pos = new Vector2(0, depth.Y);
-                    push.Position = push.Position + pos;
+                    push.Position = push.Position + new Vector2(0, depth.Y);
                     parta = BoundingRectangle2;
 
                 }
                 else // Resolve the collision along the X axis.
                 {
-                    Vector2 pos;
-
-                    pos = new Vector2(depth.X, 0);
-                    push.Position = push.Position + pos;
+                    push.Position = push.Position + new Vector2(depth.X, 0);
                     parta = BoundingRectangle2;
 
 
