@@ -527,10 +527,8 @@ namespace Platformer1
         public void HandleMenus()
         {
             GamePadState ss = GamePad.GetState(controllingPlayer);
-            bool bd;
-            bd = ss.IsButtonDown(Buttons.B);
 
-            if (bd == true)
+            if (ss.IsButtonDown(Buttons.B))
             {
                 // pauseBbutton records that the load menu was opened from the pause menu, so B
                 // returns there instead of to the main menu.
@@ -1699,8 +1697,7 @@ namespace Platformer1
                 }
 
             }
-            string JustLoaded = "Levels/{0}_{1}.txt";
-            levelPath = string.Format(JustLoaded, tempworldin, templevelin);
+            levelPath = string.Format("Levels/{0}_{1}.txt", tempworldin, templevelin);
             // Level files are read directly from the title folder, so their names must follow the
             // "world_level" pattern above.
             levelPath = System.IO.Path.Combine(StorageContainer.TitleLocation, "Content/" + levelPath);
